@@ -1,0 +1,414 @@
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System;
+
+namespace IMAPI2.Interop 
+{ 
+    // Abstract class DFileSystemImage_Event to be used as parameter type 
+    // for custom EventProvider.
+    [ClassInterface(ClassInterfaceType.None)] 
+    abstract class DFileSystemImage_Event : DFileSystemImageEvents 
+    { 
+        public abstract event DFileSystemImage_EventHandler Update; 
+    } 
+
+    // Implementation of type-safe and sinkable-helper for 
+    // event DFileSystemImage_EventHandler. 
+    [ClassInterface(ClassInterfaceType.None)] 
+    sealed class DFileSystemImage_EventProvider : DFileSystemImage_Event, IDisposable 
+    { 
+        // Reference to the connection point
+        private IConnectionPoint m_connectionPoint = null; 
+
+        // Hash table of sinks
+        private System.Collections.Hashtable m_aEventSinkHelpers = new System.Collections.Hashtable(); 
+
+        /// <summary>
+        /// pointContainer has to implement IConnectionPointContainer; otherwise the cast yields
+        /// null and the lookup throws.
+        /// </summary>
+        public DFileSystemImage_EventProvider(Object pointContainer) 
+        { 
+            Guid aGUID = typeof(DFileSystemImageEvents).GUID; 
+            IConnectionPointContainer aConnectionPointContainer = pointContainer as IConnectionPointContainer;
+
+            lock(this) 
+            { 
+                aConnectionPointContainer.FindConnectionPoint(ref aGUID, out m_connectionPoint); 
+            } 
+        } 
+
+        public override event DFileSystemImage_EventHandler Update 
+        {
+            // Each handler gets its own sink, advised separately, and the cookie is kept for
+            // Unadvise. The table is keyed by the delegate, so Hashtable.Add throws if the same
+            // delegate is added twice.
+            add
+            { 
+                lock(this) 
+                { 
+                    DFileSystemImage_SinkHelper aSinkHelper = 
+                        new DFileSystemImage_SinkHelper(value); 
+
+                    int nConnectionCookie; 
+                    m_connectionPoint.Advise(aSinkHelper, 
+                        out nConnectionCookie); 
+
+                    aSinkHelper.Cookie = nConnectionCookie; 
+                    m_aEventSinkHelpers.Add(aSinkHelper.UpdateDelegate, 
+                        aSinkHelper); 
+                } 
+            }
+            remove
+            {
+                lock(this) 
+                {  
+                    // The Hashtable indexer returns null for an unknown key, so removing a handler
+                    // that was never added does nothing.
+                    DFileSystemImage_SinkHelper aSinkHelper = 
+                        m_aEventSinkHelpers[value] 
+                        as DFileSystemImage_SinkHelper; 
+
+                    if(aSinkHelper != null) 
+                    { 
+                        m_connectionPoint.Unadvise(aSinkHelper.Cookie); 
+                        m_aEventSinkHelpers.Remove( 
+                            aSinkHelper.UpdateDelegate); 
+                    } 
+                } 
+            }
+        }
+
+        /// <summary>
+        /// Runs Cleanup when Dispose was never called.
+        /// </summary>
+        ~DFileSystemImage_EventProvider() 
+        { 
+            Cleanup(); 
+        } 
+
+        public void Dispose() 
+        { 
+            Cleanup(); 
+            // Keeps the finalizer from running Cleanup a second time.
+            GC.SuppressFinalize(this); 
+        } 
+
+        /// <summary>
+        /// Every sink is unadvised before the connection point is released, because Unadvise goes
+        /// through it.
+        /// </summary>
+        private void Cleanup() 
+        { 
+            lock(this) 
+            { 
+                try 
+                { 
+                    foreach(DFileSystemImage_SinkHelper aSinkHelper in 
+                        m_aEventSinkHelpers.Values) 
+                    { 
+                        m_connectionPoint.Unadvise(aSinkHelper.Cookie); 
+                    } 
+
+                    m_aEventSinkHelpers.Clear(); 
+                    Marshal.ReleaseComObject(m_connectionPoint); 
+                } 
+                catch(System.Threading.SynchronizationLockException) 
+                { 
+                    // Finalization is run on a different thread and 
+                    // this object does not support cross-thread access.' 
+                    return; 
+                } 
+            } 
+        } 
+    } 
+
+
+    // Abstract class DiscFormat2Erase_Event to be used as parameter type 
+    // for custom EventProvider.
+    [ClassInterface(ClassInterfaceType.None)] 
+    abstract class DiscFormat2Erase_Event : DDiscFormat2EraseEvents  
+    { 
+        public abstract event DiscFormat2Erase_EventHandler Update; 
+    } 
+
+    // Implementation of type-safe and sinkable-helper for 
+    // event DiscFormat2Erase_EventHandler. 
+    [ClassInterface(ClassInterfaceType.None)] 
+    sealed class DiscFormat2Erase_EventProvider 
+        : DiscFormat2Erase_Event, IDisposable 
+    { 
+        // Reference to the connection point
+        private IConnectionPoint m_connectionPoint = null; 
+
+        // Hash table of sinks
+        private System.Collections.Hashtable m_aEventSinkHelpers = new System.Collections.Hashtable(); 
+
+        /// <summary>
+        /// Works like DFileSystemImage_EventProvider, for disc erase events.
+        /// </summary>
+        public DiscFormat2Erase_EventProvider(Object pointContainer) 
+        { 
+            Guid aGUID = typeof(DDiscFormat2EraseEvents).GUID; 
+            IConnectionPointContainer aConnectionPointContainer = pointContainer as IConnectionPointContainer;
+
+            lock(this) 
+            { 
+                aConnectionPointContainer.FindConnectionPoint(ref aGUID, out m_connectionPoint); 
+            } 
+        } 
+
+        public override event DiscFormat2Erase_EventHandler Update 
+        {
+            add
+            { 
+                lock(this) 
+                { 
+                    DiscFormat2Erase_SinkHelper aSinkHelper = 
+                        new DiscFormat2Erase_SinkHelper(value); 
+
+                    int nConnectionCookie = -1; 
+                    m_connectionPoint.Advise(aSinkHelper, 
+                        out nConnectionCookie); 
+
+                    aSinkHelper.Cookie = nConnectionCookie; 
+                    m_aEventSinkHelpers.Add(aSinkHelper.UpdateDelegate, 
+                        aSinkHelper); 
+                } 
+            }
+            remove
+            {
+                lock(this) 
+                {  
+                    DiscFormat2Erase_SinkHelper aSinkHelper = 
+                         m_aEventSinkHelpers[value] 
+                        as DiscFormat2Erase_SinkHelper; 
+
+                    if(aSinkHelper != null) 
+                    { 
+                        m_connectionPoint.Unadvise(aSinkHelper.Cookie); 
+                        m_aEventSinkHelpers.Remove( 
+                            aSinkHelper.UpdateDelegate); 
+                    } 
+                } 
+            }
+        }
+
+        ~DiscFormat2Erase_EventProvider() 
+        { 
+            Cleanup(); 
+        } 
+
+        public void Dispose() 
+        { 
+            Cleanup(); 
+            GC.SuppressFinalize(this); 
+        } 
+
+        private void Cleanup() 
+        { 
+            lock(this) 
+            { 
+                try 
+                { 
+                    foreach(DiscFormat2Erase_SinkHelper aSinkHelper in 
+                        m_aEventSinkHelpers.Values) 
+                    { 
+                        m_connectionPoint.Unadvise(aSinkHelper.Cookie); 
+                    } 
+
+                    m_aEventSinkHelpers.Clear(); 
+                    Marshal.ReleaseComObject(m_connectionPoint); 
+                } 
+                catch(System.Threading.SynchronizationLockException) 
+                { 
+                    // Finalization is run on a different thread and 
+                    // this object does not support cross-thread access.' 
+                    return; 
+                } 
+            } 
+        } 
+    } 
+
+    // Abstract class DiscFormat2Data_Events to be used as parameter type 
+    // for custom EventProvider. 
+    [ClassInterface(ClassInterfaceType.None)] 
+    abstract class DiscFormat2Data_Events : DDiscFormat2DataEvents 
+    { 
+        public abstract event DiscFormat2Data_EventsHandler Update; 
+    } 
+
+    // Helper class for event DiscFormat2Data_EventsHandler. 
+    [ClassInterface(ClassInterfaceType.None)] 
+    [TypeLibType(
+        (TypeLibTypeFlags.FHidden)
+    )] 
+    public sealed class DiscFormat2Data_SinkHelper : DDiscFormat2DataEvents 
+    { 
+        private int m_dwCookie; 
+        private DiscFormat2Data_EventsHandler m_UpdateDelegate; 
+
+        /// <summary>
+        /// COM sink for one handler: Update forwards to the delegate, and the provider sets Cookie
+        /// after Advise.
+        /// </summary>
+        public DiscFormat2Data_SinkHelper( 
+            DiscFormat2Data_EventsHandler eventHandler) 
+        { 
+            if (eventHandler == null) 
+            { throw new ArgumentNullException("Delegate (callback function) cannot be null"); } 
+
+            m_dwCookie = 0; 
+
+            m_UpdateDelegate = eventHandler; 
+        } 
+
+        /// <summary>
+        /// Both arguments arrive as IDispatch objects and are passed to the delegate unchanged.
+        /// </summary>
+        public void Update( 
+            [In, MarshalAs(
+                 UnmanagedType.IDispatch
+              )
+            ] System.Object sender, 
+            [In, MarshalAs(
+                 UnmanagedType.IDispatch
+              )
+            ] System.Object args) 
+        { 
+            m_UpdateDelegate(sender, args); 
+        } 
+
+        public int Cookie 
+        {
+            get
+            { 
+                return m_dwCookie; 
+            }
+            set
+            { 
+                m_dwCookie = value; 
+            }
+        }
+
+        public DiscFormat2Data_EventsHandler UpdateDelegate 
+        {
+            get
+            { 
+                return m_UpdateDelegate; 
+            }
+            set
+            { 
+                m_UpdateDelegate = value; 
+            }
+        }
+    } 
+
+    // Implementation of type-safe and sinkable-helper for 
+    // event DiscFormat2Data_EventsHandler
+    [ClassInterface(ClassInterfaceType.None)] 
+    sealed class DiscFormat2Data_EventsProvider : DiscFormat2Data_Events, IDisposable 
+    { 
+        private System.Collections.Hashtable m_aEventSinkHelpers; 
+        /// <summary>
+        /// Static, so every provider instance shares one connection point.
+        /// </summary>
+        private static IConnectionPoint m_ConnectionPoint; 
+
+        public DiscFormat2Data_EventsProvider(Object pointContainer) 
+        { 
+            lock(this) 
+            { 
+                // The shared connection point and the sink table are set up here only while the
+                // connection point is still null.
+                if (m_ConnectionPoint == null) 
+                { 
+                    m_aEventSinkHelpers = new System.Collections.Hashtable();
+
+                    Guid aGUID = typeof(DDiscFormat2DataEvents).GUID; 
+                    IConnectionPointContainer aConnectionPointContainer 
+                        = pointContainer as IConnectionPointContainer;
+
+                    aConnectionPointContainer.FindConnectionPoint(
+                        ref aGUID, out m_ConnectionPoint ); 
+                } 
+            } 
+        } 
+
+        /// <summary>
+        /// Same add and remove rules as the other providers, but through the shared connection
+        /// point.
+        /// </summary>
+        public override event DiscFormat2Data_EventsHandler Update 
+        {
+            add
+            { 
+                lock(this) 
+                { 
+                    DiscFormat2Data_SinkHelper aSinkHelper = 
+                        new DiscFormat2Data_SinkHelper(value); 
+
+                    int nConnectionCookie = -1; 
+                    m_ConnectionPoint.Advise(
+                        aSinkHelper, out nConnectionCookie); 
+
+                    aSinkHelper.Cookie = nConnectionCookie; 
+                    m_aEventSinkHelpers.Add(
+                        aSinkHelper.UpdateDelegate, aSinkHelper); 
+                } 
+            }
+            remove
+            {
+                lock(this) 
+                {  
+                    DiscFormat2Data_SinkHelper aSinkHelper = 
+                        m_aEventSinkHelpers[value] 
+                            as DiscFormat2Data_SinkHelper; 
+
+                    if(aSinkHelper != null) 
+                    { 
+                        m_ConnectionPoint.Unadvise(aSinkHelper.Cookie); 
+                        m_aEventSinkHelpers.Remove( 
+                            aSinkHelper.UpdateDelegate); 
+                    } 
+                } 
+            }
+        }
+
+        public void Dispose() 
+        { 
+            Cleanup(); 
+            GC.SuppressFinalize(this); 
+        } 
+
+        ~DiscFormat2Data_EventsProvider() 
+        { 
+            Cleanup(); 
+        } 
+
+        private void Cleanup() 
+        { 
+            lock(this) 
+            { 
+                try 
+                { 
+                    foreach(DiscFormat2Data_SinkHelper aSinkHelper in 
+                        m_aEventSinkHelpers.Values) 
+                    { 
+                        m_ConnectionPoint.Unadvise(aSinkHelper.Cookie); 
+                    }
+
+                    m_aEventSinkHelpers.Clear(); 
+                    // Releases the shared connection point, which every instance uses.
+                    Marshal.ReleaseComObject(m_ConnectionPoint); 
+                } 
+                catch(System.Threading.SynchronizationLockException) 
+                { 
+                    // Finalization is run on a different thread and 
+                    // this object does not support cross-thread access.' 
+                    return; 
+                } 
+            } 
+        } 
+    } 
+}

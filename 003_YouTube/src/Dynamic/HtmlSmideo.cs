@@ -1,0 +1,293 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Web;
+
+namespace YouTube.Dynamic {
+    public class HtmlSmideo {
+
+        // "fmt_url_map": "37/2302800/9/0/115/44/2/61/0,38/5750080/9/0/115,35/1491320/9/0/115/ALj1K8Z_9rYRqCtsbSYXOwVPvUp8oeIWTg,34/828480/9/0/115,18/476880/9/0/115/ALj1K8aR_YdL4Ic0wOqKesAY9c0YfGhC,22/2340520/9/0/115/44/2/61/0,5/68976/7/0/0/0/0,17/17787/3/0/0/0/0"
+        private static Regex s_regexDownloadLink = new Regex("\"fmt_url_map\": \"(.*?)\"", RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.CultureInvariant);
+              
+        //<img src="/img/r2mobiletop16.gif" alt="" width="16" height="16" border="0" align="absmiddle">
+
+        private static Regex s_regexHtml = new Regex("[\\r|\\n|\\r\\|\\t]");
+
+        /// <summary>
+        /// Without Singleline, (.*) stops at the line end, so the capture runs to the last quote on
+        /// that line.
+        /// </summary>
+        private static Regex s_regexTitle = new Regex("<meta name=\"title\" content=\"(.*)\"", RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+
+        /// <summary>
+        /// A character class of every invalid file-name and path character, escaped, so the title
+        /// can be used as a file name.
+        /// </summary>
+        private static Regex s_regexTitleFix = new Regex(
+                string.Format("[{0}]",
+                    Regex.Escape(string.Format("{0}{1}",
+                    new string(Path.GetInvalidFileNameChars()),
+                    new string(Path.GetInvalidPathChars())))));
+
+        private static Regex s_regexThumbnailMeta = new Regex("<meta property=\"og:image\" content=\"(.*)\"", RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+        private static Regex s_regexThumnail = new Regex("<img.*?>");
+        
+        // <span class="video-time">AAAA</span> http://www.regexlib.com/Search.aspx?k=time+(HH:MM:SS)&AspxAutoDetectCookieSupport=1
+        private static Regex s_regexDuration = new Regex("[0-9][0-9]:[0-9][0-9]");
+
+        // <span class="video-time">AAAA</span> http://www.regexlib.com/Search.aspx?k=time+(HH:MM:SS)&AspxAutoDetectCookieSupport=1
+        private static Regex s_regexDuration2 = new Regex("[0-9][0-9]:[0-9][0-9]:[0-9][0-9]");
+
+        // t=PT3M06S
+        private static Regex s_regexDuration3 = new Regex("<meta itemprop=\"duration\" content=\"(.*)\"", RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+
+        public static string Replace(string html) {
+            return s_regexHtml.Replace(html, "");
+        }
+
+        public static string GetThumnailFromContent(string content) {
+            string thumnailurl = string.Empty;
+            // Only the first og:image meta tag is used. If there is none, the result is an empty
+            // string.
+            Match match = s_regexThumbnailMeta.Match(content);
+            if (match.Success) {
+                thumnailurl = match.Groups[1].ToString();
+            }
+            if (thumnailurl.StartsWith("//")) {
+                thumnailurl = thumnailurl.Replace("//", "http://");
+            }
+            return thumnailurl;
+        }
+
+        /// <summary>
+        /// Tries the itemprop duration meta first, then HH:MM:SS, then MM:SS text. The last match
+        /// in the page wins, and "00:00" comes back when nothing matches.
+        /// </summary>
+        public static string GetDurationFromContent(string content) {
+            string duration = "00:00";
+            var matches = s_regexDuration3.Matches(content);
+            try {
+                if (matches.Count == 0) {
+                    matches = s_regexDuration2.Matches(content);
+                }
+                else {
+                    // Value is the whole tag, not the group, so the code below cuts out the
+                    // content itself.
+                    foreach (Match match in matches) {
+                        duration = match.Value;
+                    }
+
+                    // 9 is the length of content=". For example, content="PT3M06S" gives PT3M06S,
+                    // then 3M06, then "3" and "06", so the result is "3:06".
+                    duration = duration.Substring(duration.IndexOf("content=\"") + 9);
+                    duration = duration.TrimStart(new char[] { 'P', 'T', '"' }).TrimEnd(new char[] { 'S', '"' });
+                    var times = duration.Split(new char[] { 'M' });
+                    var timeSpan = new TimeSpan(0, 0, int.Parse(times[0]), int.Parse(times[1]), 0);
+                    // Whatever this branch sets is always replaced by the seconds branch below.
+                    if (timeSpan.Minutes < 10) {
+                        duration = "0" + timeSpan.Minutes;
+                    }
+                    else {
+                        duration = timeSpan.Minutes + ":" + timeSpan.Seconds;
+                    }
+                    // Pads seconds only, so 3 min 6 s gives "3:06" and minutes stay unpadded.
+                    if (timeSpan.Seconds < 10) {
+                        duration = timeSpan.Minutes + ":" + "0" + timeSpan.Seconds;
+                    }
+                    else {
+                        duration = timeSpan.Minutes + ":" + timeSpan.Seconds;
+                    }
+                    return duration;
+                }
+            }
+            catch (Exception) {
+            }
+
+            // Parse errors above are swallowed and end up here. The matches then still hold the
+            // meta tags, so this step does not run.
+            if (matches.Count == 0) {
+                matches = s_regexDuration.Matches(content);
+            }
+            foreach (Match match in matches) {
+                duration = match.Value;
+            }
+
+            return duration;
+        }
+
+        public static string GetYouTubeVideoTitle(string html) {
+            string title = string.Empty;
+            Match match = s_regexTitle.Match(html);
+            if (match.Success) {
+                title = match.Groups[1].ToString();
+                title = s_regexTitleFix.Replace(title, "");
+            }
+            return title;
+        }
+
+        /// <summary>
+        /// Reads the two characters after "itag=". For example, "itag=22&amp;" gives 22, and
+        /// "itag=5&amp;" gives "5&amp;", trimmed to 5. If they are not a number, it searches again
+        /// from two characters further on, keeping the first full URL. It returns null when "itag"
+        /// is absent or at index 0.
+        /// </summary>
+        public static YouTubeVideoUrl GetFormattedUrlFromVideoUrl(string videourl, string originalUrl = null) {
+            int urlType = videourl.IndexOf("itag");
+            if (urlType <= 0) {
+                return null;
+            }
+            // Throws if fewer than two characters follow "itag=".
+            string srs = videourl.Substring(urlType + "itag".Length + 1, 2);
+            int inttext = 0;
+            srs = srs.TrimEnd('&');
+            if (Int32.TryParse(srs, out inttext)) {
+                if (originalUrl != null) {
+                    return new YouTubeVideoUrl(inttext, originalUrl);
+                }
+                else {
+                    return new YouTubeVideoUrl(inttext, videourl);
+
+                }
+            }
+            else {
+                if (originalUrl != null) {
+                    return HtmlSmideo.GetFormattedUrlFromVideoUrl(videourl.Substring(urlType + 2), originalUrl);
+                }
+                else {
+                    return HtmlSmideo.GetFormattedUrlFromVideoUrl(videourl.Substring(urlType + 2), videourl);
+                }
+            }
+        }
+
+        /// <summary>
+        /// First tries the flashvars of the embed tag and takes the first url= entry, cut at
+        /// &amp;fallback_host. Any failure falls back to v2, and a failure there too leaves an
+        /// empty string.
+        /// </summary>
+        public static string GetYouTubeDownloadUrl(string html) {
+            string content = html;
+            string link = string.Empty;
+            try {
+                string htmlEmbedObject = AbCommons.Internet.HTMLTools.GetTagAndContentsFromHtml("embed", html);
+                string flashvars = AbCommons.Internet.HTMLTools.GetAttributeValueFromTag(htmlEmbedObject, "flashvars");
+                var allpus = flashvars.Split(new char[] { '&' });
+                Dictionary<string, string> keyValues = new Dictionary<string, string>();
+                foreach (var pu in allpus) {
+                    string[] p = pu.Split(new char[] { '=' });
+                    // Only the stream map is kept, so a missing key makes the lookup below throw
+                    // and go to the fallback.
+                    if (p[0] == "url_encoded_fmt_stream_map") {
+                        keyValues.Add(p[0], System.Uri.UnescapeDataString(p[1]));
+                    }
+                }
+
+                string encoded_fmt_stream = System.Uri.UnescapeDataString(keyValues["url_encoded_fmt_stream_map"]);
+                var len = encoded_fmt_stream.Split(new string[] { "url=" }, StringSplitOptions.RemoveEmptyEntries);
+                link = len[0].Substring(0, len[0].IndexOf("&fallback_host"));
+            }
+            catch (Exception) {
+
+                try {
+                    link = GetYouTubeDownloadUrlv2(content);
+
+                }
+                catch {
+
+                }
+
+
+            }
+            return link;
+        }
+
+        public static string GetYouTubeDownloadUrlv2(string html) {
+            // A higher index means a better quality. hd1080 appears twice, so its last index, 5,
+            // ranks it above hd720 at 4.
+            string[] againopplist = { "quality=small", "quality=medium", "quality=large", "quality=hd1080", "quality=hd720", "quality=hd1080" };
+            List<string> allLinks = new List<string>();
+            var opener = "\"url_encoded_fmt_stream_map\": \"";
+            var opos = html.IndexOf(opener);
+            var pos = html.IndexOf('"', opos + opener.Length);
+            var text = html.Substring(opos + opener.Length, pos - (opos + opener.Length));
+            var spaces = text.Split(',');
+
+
+            int nextFmtPos = 0;
+            string maxUrl = string.Empty;
+            foreach (var space in spaces) {
+                // Entries that do not start with "url=" are ignored.
+                if (space.StartsWith("url=")) {
+                    string fmtUrl = System.Uri.UnescapeDataString(space.Substring(4));
+                    fmtUrl = fmtUrl.Replace("\\u0026", "&");
+                    // Throws when the entry has no &fallback_host, which the caller catches.
+                    fmtUrl = fmtUrl.Substring(0, fmtUrl.IndexOf("&fallback_host"));
+                    for (int fmtInt = 0; fmtInt < againopplist.Length; fmtInt++) {
+                        // The strict < keeps the first URL of each rank. Since nextFmtPos starts
+                        // at 0, "small" never wins, and a page offering only small gives an empty
+                        // string.
+                        if (fmtUrl.IndexOf(againopplist[fmtInt]) != -1 && nextFmtPos < fmtInt) {
+                            nextFmtPos = fmtInt;
+                            maxUrl = fmtUrl;
+                        }
+                    }
+
+                    allLinks.Add(fmtUrl);
+                }
+            }
+
+
+            return maxUrl;
+        }
+
+        public static string getYouTubeDownloadUrlByRegex(string html) {
+
+            string link = string.Empty;
+            string fmturls = null;
+            Match match = s_regexDownloadLink.Match(html);
+            if (match.Success) {
+                fmturls = match.Groups[1].ToString();
+                // Decoded twice because the map arrives encoded twice.
+                fmturls = HttpUtility.UrlDecode(HttpUtility.UrlDecode(fmturls));
+                // Turns the digits in front of each "http" into a '|' separator, so every piece
+                // after index 0 is one URL.
+                fmturls = Regex.Replace(fmturls, ",(\\d+)http", "|http", RegexOptions.Singleline);
+                fmturls = Regex.Replace(fmturls, "(\\d+)http", "|http", RegexOptions.Singleline);
+            }
+            if (fmturls != null) {
+                string[] allurls = fmturls.Split(new char[] { '|' });
+                // Index 0 holds the text before the first URL and is skipped. The last piece
+                // containing ratebypass wins, otherwise the last piece.
+                for (int i = 1; i < allurls.Length; i++) {
+                    if (allurls[i].Contains("ratebypass")) {
+                        link = allurls[i].ToString();
+                    }
+                }
+                if (link == string.Empty) {
+                    link = allurls[allurls.Length - 1].ToString();
+                }
+            }
+            // Turns the escaped "\/" sequences back into plain slashes.
+            return link.Replace(@"\/", "/");
+        }
+
+        /// <summary>
+        /// Returns the text between the first chParamStart after the name and the next chParamEnd.
+        /// If chParamStart is missing, IndexOf gives -1, so the cut starts at 0.
+        /// </summary>
+        private static string getVideoParam(string html, string strParamName, char chParamStart, char chParamEnd, int nStart) {
+            int nPos = html.IndexOf(strParamName, nStart);
+            if (nPos < 0) {
+                throw new Exception("HQ Video picture is not found.");
+            }
+
+            nPos += strParamName.Length;
+            int nParamStart = html.IndexOf(chParamStart, nPos) + 1;
+            int nParamEnd = html.IndexOf(chParamEnd, nParamStart);
+
+            return html.Substring(nParamStart, nParamEnd - nParamStart);
+        }
+
+    }
+}
