@@ -56,7 +56,7 @@ namespace GrabberLib {
             m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
-        public void add_FireStop(_IFadeEffectAXEvents_FireStopEventHandler eventHandler) {
+        private void AddFireStop(_IFadeEffectAXEvents_FireStopEventHandler eventHandler) {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -80,7 +80,7 @@ namespace GrabberLib {
         /// <summary>
         /// Removes only the first matching sink; with no handlers, or no match, nothing changes.
         /// </summary>
-        public void remove_FireStop(_IFadeEffectAXEvents_FireStopEventHandler eventHandler) {
+        private void RemoveFireStop(_IFadeEffectAXEvents_FireStopEventHandler eventHandler) {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -96,7 +96,7 @@ namespace GrabberLib {
                             // across both events. Releasing the connection point then forces the
                             // next add to call Init again.
                             if (cnt == 1) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                if (System.Runtime.InteropServices.Marshal.IsComObject(m_ConnectionPoint)) System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                             }
@@ -109,7 +109,7 @@ namespace GrabberLib {
                 System.Threading.Monitor.Exit(this);
             }
         }
-        public void add_FireNext(_IFadeEffectAXEvents_FireNextEventHandler eventHandler) {
+        private void AddFireNext(_IFadeEffectAXEvents_FireNextEventHandler eventHandler) {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -129,7 +129,7 @@ namespace GrabberLib {
         /// <summary>
         /// Same rules as remove_FireStop, matching on the FireNext delegate.
         /// </summary>
-        public void remove_FireNext(_IFadeEffectAXEvents_FireNextEventHandler eventHandler) {
+        private void RemoveFireNext(_IFadeEffectAXEvents_FireNextEventHandler eventHandler) {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -140,7 +140,7 @@ namespace GrabberLib {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                             if (cnt == 1) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                if (System.Runtime.InteropServices.Marshal.IsComObject(m_ConnectionPoint)) System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                             }
@@ -157,11 +157,23 @@ namespace GrabberLib {
         /// The cast is a QueryInterface; an object without IConnectionPointContainer throws
         /// InvalidCastException here.
         /// </summary>
+        public event _IFadeEffectAXEvents_FireStopEventHandler FireStop { add { AddFireStop(value); } remove { RemoveFireStop(value); } }
+        public event _IFadeEffectAXEvents_FireNextEventHandler FireNext { add { AddFireNext(value); } remove { RemoveFireNext(value); } }
         public _IFadeEffectAXEvents_EventProvider(object connectionPointContainer) {
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer;
         }
         public void Dispose() {
-            Finalize();
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint != null) {
+                    foreach (_IFadeEffectAXEvents_SinkHelper h in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(h.m_dwCookie);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }
@@ -183,7 +195,7 @@ namespace GrabberLib {
         [DispId( 4)] public virtual extern void Stop();
     }
     [ComImport, CoClass(typeof(FadeEffectAXClass)), Guid("9B893E24-D796-4C93-B5E7-9352DD80C2D4")]
-    public interface FadeEffectAX : IFadeEffectAX {}
+    public interface FadeEffectAX : IFadeEffectAX, _IFadeEffectAXEvents_Event {}
     /// <summary>
     /// The source list names the event interface and ends with two null characters.
     /// </summary>
@@ -202,6 +214,8 @@ namespace GrabberLib {
         [DispId(11)] public virtual extern void ClearAll();
         [DispId(12)] public virtual extern bool IsPlayed();
         [DispId(13)] public virtual extern bool isStopped();
+        public virtual extern event _IFadeEffectAXEvents_FireStopEventHandler FireStop;
+        public virtual extern event _IFadeEffectAXEvents_FireNextEventHandler FireNext;
     }
     /// <summary>
     /// Dispatch-only: the native side invokes events by DispId 1 and 2, so these ids, not the
@@ -213,6 +227,12 @@ namespace GrabberLib {
         void FireStop();
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         void FireNext();
+    }
+    [ComEventInterface(typeof(_IFadeEffectAXEvents), typeof(_IFadeEffectAXEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface _IFadeEffectAXEvents_Event {
+        event _IFadeEffectAXEvents_FireStopEventHandler FireStop;
+        event _IFadeEffectAXEvents_FireNextEventHandler FireNext;
     }
     [ComVisible(false)]
     public delegate void _IFadeEffectAXEvents_FireNextEventHandler();

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Drawing.Imaging;
 using AbFlexTrans;
-using log4net;
 using DevExpress.XtraEditors;
 
 namespace Smideo

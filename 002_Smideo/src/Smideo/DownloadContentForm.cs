@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Threading;
 using System.Xml.Serialization;
 using Smideo.Helpers;
-using Smideo.Helper.SmideoSettings;
 using AbCommons.Internet;
 using Smideo;
 

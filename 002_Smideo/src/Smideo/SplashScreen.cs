@@ -1,6 +1,5 @@
 namespace Smideo
 {
-	using DevExpress.LookAndFeel;
 	using DevExpress.XtraEditors.Repository;
 	using System.ComponentModel;
 	using System.Drawing;

@@ -7,10 +7,8 @@ namespace CCFinder.Tests
 
     using AbCommons;
     using AbCommons.Internet;
-    using AbCommons.IO;
     using AbCommons.Tests;
 
-    using AbSettingsKeeper.Helpers;
 
     using NUnit.Framework;
     using Smideo;

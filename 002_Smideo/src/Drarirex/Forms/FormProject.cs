@@ -9,13 +9,13 @@ using System.Windows.Forms;
 using AxWMPLib;
 using GaldaDex;
 using GaldaDex.Controls;
-using Drarirex.Content;
-using Drarirex.Helpers;
-using Drarirex.Properties;
+using Smideo.Content;
+using Smideo.Helpers;
+using Smideo.Properties;
 using Vista_Api;
 
 
-namespace Drarirex.Forms
+namespace Smideo.Forms
 {
     public partial class FormProject : System.Windows.Forms.Form
     {
@@ -432,7 +432,7 @@ namespace Drarirex.Forms
                 sfd.Title = Globals.Language.GetEntry("FormAddContent.sdf.Title");
                 sfd.Filter = Globals.Language.GetEntry("FormAddContent.sdf.Filter") + "| *.avi";
                 sfd.FileName = "screencast";
-                sfd.InitialDirectory = Globals.AppSettings.UserVideoScreencastsDrarirexPath;
+                sfd.InitialDirectory = Globals.AppSettings.UserVideoScreencastsSmideoPath;
                 sfd.RestoreDirectory = true;
                 // The main window is minimized while capturing, so it is not recorded, and
                 // restored afterwards. AddFileToLibrary is called even when the capture was

@@ -4,14 +4,6 @@ using System;
 
 namespace IMAPI2.Interop 
 { 
-    // Abstract class DFileSystemImage_Event to be used as parameter type 
-    // for custom EventProvider.
-    [ClassInterface(ClassInterfaceType.None)] 
-    abstract class DFileSystemImage_Event : DFileSystemImageEvents 
-    { 
-        public abstract event DFileSystemImage_EventHandler Update; 
-    } 
-
     // Implementation of type-safe and sinkable-helper for 
     // event DFileSystemImage_EventHandler. 
     [ClassInterface(ClassInterfaceType.None)] 
@@ -38,7 +30,7 @@ namespace IMAPI2.Interop
             } 
         } 
 
-        public override event DFileSystemImage_EventHandler Update 
+        public event DFileSystemImage_EventHandler Update 
         {
             // Each handler gets its own sink, advised separately, and the cookie is kept for
             // Unadvise. The table is keyed by the delegate, so Hashtable.Add throws if the same
@@ -124,14 +116,6 @@ namespace IMAPI2.Interop
     } 
 
 
-    // Abstract class DiscFormat2Erase_Event to be used as parameter type 
-    // for custom EventProvider.
-    [ClassInterface(ClassInterfaceType.None)] 
-    abstract class DiscFormat2Erase_Event : DDiscFormat2EraseEvents  
-    { 
-        public abstract event DiscFormat2Erase_EventHandler Update; 
-    } 
-
     // Implementation of type-safe and sinkable-helper for 
     // event DiscFormat2Erase_EventHandler. 
     [ClassInterface(ClassInterfaceType.None)] 
@@ -158,7 +142,7 @@ namespace IMAPI2.Interop
             } 
         } 
 
-        public override event DiscFormat2Erase_EventHandler Update 
+        public event DiscFormat2Erase_EventHandler Update 
         {
             add
             { 
@@ -230,13 +214,47 @@ namespace IMAPI2.Interop
         } 
     } 
 
-    // Abstract class DiscFormat2Data_Events to be used as parameter type 
-    // for custom EventProvider. 
-    [ClassInterface(ClassInterfaceType.None)] 
-    abstract class DiscFormat2Data_Events : DDiscFormat2DataEvents 
-    { 
-        public abstract event DiscFormat2Data_EventsHandler Update; 
-    } 
+    // Helpers for events DFileSystemImage_EventHandler and DiscFormat2Erase_EventHandler, shaped
+    // like DiscFormat2Data_SinkHelper below.
+    [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public sealed class DFileSystemImage_SinkHelper : DFileSystemImageEvents
+    {
+        public DFileSystemImage_SinkHelper(DFileSystemImage_EventHandler eventHandler)
+        {
+            if (eventHandler == null)
+            { throw new ArgumentNullException("Delegate (callback function) cannot be null"); }
+            UpdateDelegate = eventHandler;
+        }
+
+        public void Update([In, MarshalAs(UnmanagedType.IDispatch)] object sender, string currentFile, [In] int copiedSectors, [In] int totalSectors)
+        {
+            UpdateDelegate(sender, currentFile, copiedSectors, totalSectors);
+        }
+
+        public int Cookie { get; set; }
+
+        public DFileSystemImage_EventHandler UpdateDelegate { get; set; }
+    }
+
+    [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public sealed class DiscFormat2Erase_SinkHelper : DDiscFormat2EraseEvents
+    {
+        public DiscFormat2Erase_SinkHelper(DiscFormat2Erase_EventHandler eventHandler)
+        {
+            if (eventHandler == null)
+            { throw new ArgumentNullException("Delegate (callback function) cannot be null"); }
+            UpdateDelegate = eventHandler;
+        }
+
+        public void Update([In, MarshalAs(UnmanagedType.IDispatch)] object sender, [In] int elapsedSeconds, [In] int estimatedTotalSeconds)
+        {
+            UpdateDelegate(sender, elapsedSeconds, estimatedTotalSeconds);
+        }
+
+        public int Cookie { get; set; }
+
+        public DiscFormat2Erase_EventHandler UpdateDelegate { get; set; }
+    }
 
     // Helper class for event DiscFormat2Data_EventsHandler. 
     [ClassInterface(ClassInterfaceType.None)] 
@@ -339,7 +357,7 @@ namespace IMAPI2.Interop
         /// Same add and remove rules as the other providers, but through the shared connection
         /// point.
         /// </summary>
-        public override event DiscFormat2Data_EventsHandler Update 
+        public event DiscFormat2Data_EventsHandler Update 
         {
             add
             { 

@@ -6,12 +6,9 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 
-using log4net;
 
 using GaldaDex.Controls;
 
-using Smideo.Forms.Dialogs;
-using Smideo.Forms.Workers;
 using Smideo.Helpers;
 using Smideo.Properties;
 
@@ -522,10 +519,6 @@ namespace Smideo.Forms
         wizardPageVideoSequence.AllowNext = true;
         setWorking(false);
       }
-    }
-
-    private void btnNarrate_Click(object sender, EventArgs e)
-    {
     }
 
     #region Managing the audio panel

@@ -8,18 +8,13 @@ using System.Windows.Forms;
 using Vista_Api;
 using Smideo.Helper;
 using Smideo.Helpers;
-using Smideo.AbLiteRegistration;
-using DevExpress.XtraEditors.NavBar;
 using System.Drawing;
 using Smideo.Forms;
 using Smideo.Properties;
 using AbSettingsKeeper;
 using Smideo.Content;
 using DevExpress.XtraEditors.Repository;
-using Core;
-using Smideo.About;
 using ICSharpCode.SharpZipLib.Zip;
-using Smideo.Enums;
 
 namespace Smideo.Forms
 {

@@ -11,14 +11,7 @@ using System.Diagnostics;
 using System.Threading;
 using System.Web;
 using AbLiteRegistration;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraEditors;
-using Google.YouTube;
-using Google.GData;
-using Google.GData.Client;
-using Google.GData.YouTube;
-using Google.GData.Extensions;
 using ICSharpCode.SharpZipLib.Zip;
 using DevExpress.XtraWizard;
 using Smideo.Content;
@@ -28,7 +21,6 @@ using System.Runtime.InteropServices;
 using AbUpdater;
 using WMPLib;
 using DevExpress.Utils;
-using log4net;
 
 namespace Smideo.Forms
 {

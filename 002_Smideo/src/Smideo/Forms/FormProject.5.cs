@@ -1,9 +1,6 @@
 using Smideo.Content;
-using Smideo.Elements;
 using Smideo.Helpers;
-using Smideo.Movie;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Filtering;
 using System;
 using System.IO;
 using System.Timers;
@@ -11,9 +8,6 @@ using System.Xml.Schema;
 using System.Windows.Forms;
 using GaldaDex.Controls;
 using System.Diagnostics;
-using Google.GData.YouTube;
-using SweetPotatoSolutions;
-using Google.GData.Extensions.MediaRss;
 using Smideo.Properties;
 
 namespace Smideo.Forms

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Linq;
 using Microsoft.Win32;
-using GaldaDex.Controls.PlayContentPanel;
+using static GaldaDex.Controls.PlayContentPanel;
 using Smideo.Content;
 using Smideo.Helpers;
 
@@ -17,6 +17,57 @@ namespace Smideo.Forms
 {
 	public partial class FormProject : Form
 	{
+		private Smideo.Project.SmideoProject m_smideoProject = new Smideo.Project.SmideoProject ();
+		private string m_strProjectFile;
+		private bool m_bNewProject;
+		private GrabberLib.FadeEffectAX m_AudioPlayer;
+		private FormProject me;
+		private ToolboxGroup[] m_tbgGroups;
+		private ToolboxGroup[] toolboxGroups;
+		private ToolboxItem m_tbiDragItem;
+		private Button m_btnAfter;
+		private List<ContentFile> m_lstContent;
+		private List<string> tempListLoadedPaths = new List<string> ();
+		private List<MediaFileInfo> ProjectMediaFiles = new List<MediaFileInfo> ();
+		private System.IO.FileSystemWatcher watcher;
+		private string txtFileName;
+		private int converterLock;
+		private int chunkedFiles;
+		private int tickedVideosAndPictures;
+		private bool libraryInitialized;
+		private bool skipRecalculationAfterContentLibraryPage;
+		private bool chunkingPageDirty;
+		private bool triedAccessingBeforeConversionFisished;
+
+		/// <summary>
+		/// A new project gets its own folder under the projects path, because closing it without
+		/// saving deletes that folder. Its video goes to the video folder under the same name.
+		/// </summary>
+		public FormProject () : this (Path.Combine (Globals.AppSettings.ProjectsPath, "Project " + DateTime.Now.ToString ("yyyy-MM-dd HH-mm-ss"), "Project.smideo"), true) {
+			Directory.CreateDirectory (Path.GetDirectoryName (m_strProjectFile));
+			m_smideoProject.TargetFile = Path.Combine (Globals.AppSettings.VideoPath, Path.GetFileName (Path.GetDirectoryName (m_strProjectFile)) + ".avi");
+		}
+
+		public FormProject (string strProjectFile) : this (strProjectFile, false) {
+		}
+
+		private FormProject (string strProjectFile, bool bNewProject) {
+			InitializeComponent ();
+			m_strProjectFile = strProjectFile;
+			m_bNewProject = bNewProject;
+			axWMP.Tag = 0;
+			// The native player with fades cannot be created where its COM component is missing.
+			try {
+				m_AudioPlayer = new GrabberLib.FadeEffectAX ();
+			} catch (Exception) {
+				m_AudioPlayer = new GrabberLib.FadeEffectAXStandIn ();
+			}
+			m_AudioPlayer.FireStop += new GrabberLib._IFadeEffectAXEvents_FireStopEventHandler (m_AudioPlayer_FireStop);
+			m_AudioPlayer.FireNext += new GrabberLib._IFadeEffectAXEvents_FireNextEventHandler (m_AudioPlayer_FireNext);
+			manageAudioPanel.AudioLayout.ItemSelectionChanged += new PlayContentPanelEventHandler (AudioLayout_ItemSelectionChanged);
+			manageAudioPanel.AudioLayout.LayoutChanged += new EventHandler (AudioLayout_LayoutChanged);
+		}
+
 		/// <summary>
 		/// Returns true as soon as the form differs from the stored project. The counts are
 		/// compared before the item loops, so the index loops below never run past either list.
@@ -166,6 +217,7 @@ namespace Smideo.Forms
 				if (c.Type == "video") {
 					cvf = (ContentVideoFile) c;
 					tbip = CreateToolboxVideoItemFor (toolboxContent, cvf);
+					tbip.Tag = cvf;
 					m_tbgGroups[0].AddItem (tbip);
 					m_tbgGroups[0].Expand ();
 					tbip.Focus ();

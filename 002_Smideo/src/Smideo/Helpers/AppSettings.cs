@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Smideo.Lang;
-using SmideoProject;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 using Smideo.Helper;
@@ -173,7 +171,7 @@ namespace Smideo.Helpers
 			Globals.AppSettings.AudioRecordingCategory = sk.GetValue("key_Recording", Globals.AppSettings.DefaultAudioRecordingCategory);
 
 			// A new registry replaces any existing one on every call.
-			Globals.ContentRegistry = new ContentRegistry();
+			Globals.ContentRegistry = new DravaDex.Objects.ProjectContentStorage.ContentRegistry();
 
             // Directory.CreateDirectory also creates missing parent folders, so the order of these
             // calls does not matter.

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Smideo.Lang;
-using SmideoProject;
 
 namespace Smideo.Helpers
 {

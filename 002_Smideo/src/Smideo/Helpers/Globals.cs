@@ -8,24 +8,12 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
-using Smideo.Enums;
 using System.Linq.Expressions;
 
 using AbCommons;
-using Smideo.MediaFiles;
-using Smideo.Types;
-using AForge.Video.DirectShow;
-using Smideo.VideoEffects;
-using Smideo.Types.MetaData.Creator.Video;
-using Smideo.Types.MetaData.Appearance.VST;
 using Smideo.Forms;
-using Smideo.Forms.PlayStyles.Fady;
 using Smideo.Helper;
-using JsonFx.Json;
-using Smideo.TextToSpeech;
-using Smideo.Structs;
 using AbCommons.Enums;
-using Smideo.Forms.UserControls.MetaDataCenter.CaptureTab.WebcamRecording;
 
 namespace Smideo.Helpers
 {

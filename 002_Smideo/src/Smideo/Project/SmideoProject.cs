@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 
 using Smideo.Helpers;
-using Smideo.Settings;
 using Smideo.Content;
 
 namespace Smideo.Project

@@ -1,0 +1,16 @@
+// Folder of the program's own files (black.jpg, Languages, vg.exe, ...).
+using System.IO;
+
+namespace Smideo.Helpers
+{
+    static class AppPaths
+    {
+        /// <summary>
+        /// The folder that holds the Smideo assembly.
+        /// </summary>
+        public static string GetAppDirectory()
+        {
+            return Path.GetDirectoryName(typeof(AppPaths).Assembly.Location);
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using Smideo.Forms;
+using Smideo.Helpers;
+
+namespace Smideo
+{
+    /// <summary>
+    /// The start: no argument opens the wizard on a new project, a project file opens the wizard
+    /// on that project, and /options opens the settings window.
+    /// </summary>
+    static class Program
+    {
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { C.log(e.Exception); };
+            AppDomain.CurrentDomain.UnhandledException += delegate(object sender, UnhandledExceptionEventArgs e) { C.log((Exception)e.ExceptionObject); };
+
+            Setup();
+            SplashScreen.ShowSplashScreen(Globals.Version);
+
+            Form form;
+            if (args.Length == 0)
+                form = new FormProject();
+            else if (args[0] == "/options")
+                form = new FormOptions();
+            else
+                form = new FormProject(args[0]);
+            form.Shown += delegate
+            {
+                SplashScreen.CloseForm();
+                ThreadPool.QueueUserWorkItem(delegate { Globals.RunUpdateComponent(form); });
+            };
+            // The wizard hides itself after a video is made; that ends the program.
+            form.VisibleChanged += delegate { if (!form.Visible) form.Close(); };
+            Application.Run(form);
+        }
+
+        /// <summary>
+        /// Language, settings and content registry, as every window reads them.
+        /// </summary>
+        internal static void Setup()
+        {
+            Globals.Language = C.L;
+            Globals.AppSettings = new AppSettings();
+            Globals.AppSettings.Load();
+            Globals.AppSettings.LoadAdditionalInfo();
+        }
+    }
+}

@@ -1,0 +1,5 @@
+// Handler of the Toolbox, ToolboxGroup and ToolboxItem events.
+namespace Smideo
+{
+    public delegate void ToolboxEventHandler(object sender, ToolboxEventArgs e);
+}

@@ -1,0 +1,25 @@
+// The Windows versions and bitness that WindowsVersionInfo tells apart.
+namespace Smideo
+{
+    public enum WindowsVersion
+    {
+        unknownVersion,
+        Win98,
+        WinME,
+        WinNT,
+        Win2000,
+        WinXP,
+        WinServer2003,
+        WinVista,
+        Win7
+    }
+
+    /// <summary>
+    /// The names are shown in WindowsVersionInfo.VersionString.
+    /// </summary>
+    enum WindowsVersionBitness
+    {
+        x32bit,
+        x64bit
+    }
+}
