@@ -12,7 +12,7 @@ python3 stubs/web/webstandin.py > "$HOME/ready" 2>/dev/null &
 web=$!
 head -n1 "$HOME/ready" >/dev/null
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" out/Tests.dll --noresult --work="$HOME" > "$HOME/log" 2>&1
-kill $web
+kill $web 2>/dev/null
 cat "$HOME/log"
 summary=$(grep -m1 "Test Count:" "$HOME/log")
 passed=$(echo "$summary" | sed -n 's/.*Passed: \([0-9]*\).*/\1/p')

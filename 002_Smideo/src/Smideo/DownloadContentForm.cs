@@ -407,7 +407,7 @@ namespace Smideo
 				string dloadedfile = wclient.targetFilepath;
 				String currentUrl = wclient.sourceUrl;
 				
-				if (System.IO.File.Exists(dloadedfile))
+				if (e.Error == null && System.IO.File.Exists(dloadedfile))
 				{
 					
 					try{
@@ -463,6 +463,8 @@ namespace Smideo
 					{
 						
 					}
+					System.IO.File.Delete(dloadedfile);
+					return;
 				}
 				
 				

@@ -20,8 +20,13 @@ namespace Smideo
             Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { C.log(e.Exception); };
             AppDomain.CurrentDomain.UnhandledException += delegate(object sender, UnhandledExceptionEventArgs e) { C.log((Exception)e.ExceptionObject); };
 
-            Setup();
             SplashScreen.ShowSplashScreen(Globals.Version);
+            Setup();
+            // Mono's drawing library takes one window thread at a time, so the splash screen's
+            // thread is gone before the first window is made.
+            SplashScreen.CloseForm();
+            for (int i = 0; i < 100 && (SplashScreen.SplashForm == null || !SplashScreen.SplashForm.IsDisposed); i++)
+                Thread.Sleep(50);
 
             Form form;
             if (args.Length == 0)
@@ -30,11 +35,7 @@ namespace Smideo
                 form = new FormOptions();
             else
                 form = new FormProject(args[0]);
-            form.Shown += delegate
-            {
-                SplashScreen.CloseForm();
-                ThreadPool.QueueUserWorkItem(delegate { Globals.RunUpdateComponent(form); });
-            };
+            form.Shown += delegate { ThreadPool.QueueUserWorkItem(delegate { Globals.RunUpdateComponent(form); }); };
             // The wizard hides itself after a video is made; that ends the program.
             form.VisibleChanged += delegate { if (!form.Visible) form.Close(); };
             Application.Run(form);

@@ -594,7 +594,7 @@ namespace Smideo.Forms
 
       foreach (string lDir in lDirs)
       {
-        string newDirectory = lDir.Substring(lDir.LastIndexOf("\\") + 1);
+        string newDirectory = Path.GetFileName(lDir);
         TreeNode lNode = lRoot.Nodes.Add(newDirectory, newDirectory, 0, 0);
         lNode.Tag = lDir;
         string[] lAudio = Directory.GetFiles(lDir);

@@ -483,10 +483,7 @@ namespace Smideo.Forms
                 // unusable audio file.
                 FormConvert f = new FormConvert(mf.MediaType);
                 f.tobeconvertedfilepath = mf.Path;
-                // The library path and the category are joined with a backslash, but the category
-                // and the file name are not separated. For example, category "Rock" and "a.mp3"
-                // give "...\Rocka.mp3".
-                f.convertedfilepath = Globals.AppSettings.UserAudioLibraryPath + "\\" + mf.Category + Path.GetFileName(mf.Path);
+                f.convertedfilepath = Globals.AppSettings.UserAudioLibraryPath + "\\" + mf.Category + "\\" + Path.GetFileName(mf.Path);
                 f.ShowDialog(this);
             }
         }

@@ -455,7 +455,7 @@ namespace Smideo.Forms
                     string[] subFolders = Directory.GetDirectories(destFolder);
                     foreach (String directory in subFolders)
                     {
-                        String shortName = directory.Substring(directory.LastIndexOf("\\") + 1);
+                        String shortName = Path.GetFileName(directory);
                         // Category keys are the media type joined to the folder name, for example
                         // "VideoHolidays", so folders with the same name under different roots do
                         // not clash.

@@ -166,7 +166,7 @@ namespace Smideo.Forms
             catch (Exception ex)
             {
                 // Only D3DERR failures are shown to the user with the FAQ page; every other
-                // exception is rethrown on this worker thread.
+                // exception is logged, and the generator's exit code reports the failure.
                 if (!string.IsNullOrEmpty(ex.Message)
                     && ex.Message.Contains("D3DERR"))
                 {
@@ -175,7 +175,7 @@ namespace Smideo.Forms
                 }
                 else
                 {
-                    throw;
+                    C.log(ex);
                 }
             }
         }
