@@ -7,16 +7,12 @@ namespace MediaStandIns
     internal static class MediaTools
     {
         /// <summary>
-        /// The program builds paths with backslashes; managed code finds them through MONO_IOMAP,
-        /// the ffmpeg tools need them with the native separator.
+        /// The program builds paths with backslashes; managed code finds them through MONO_IOMAP
+        /// (which also makes File.Exists true for them), the ffmpeg tools need the native separator.
         /// </summary>
         internal static string NativePath(string path)
         {
-            if (Path.DirectorySeparatorChar == '/' && !File.Exists(path))
-            {
-                return path.Replace('\\', '/');
-            }
-            return path;
+            return Path.DirectorySeparatorChar == '/' ? path.Replace('\\', '/') : path;
         }
 
         internal static string Quote(string text)

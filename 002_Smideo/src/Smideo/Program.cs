@@ -20,6 +20,9 @@ namespace Smideo
             Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { C.log(e.Exception); };
             AppDomain.CurrentDomain.UnhandledException += delegate(object sender, UnhandledExceptionEventArgs e) { C.log((Exception)e.ExceptionObject); };
 
+            // Mono's WindowsFormsSynchronizationContext marshals through one control made on its
+            // first use; it is made here, on the thread of the windows, not on the splash screen's.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             SplashScreen.ShowSplashScreen(Globals.Version);
             Setup();
             // Mono's drawing library takes one window thread at a time, so the splash screen's

@@ -36,7 +36,7 @@ namespace Smideo.Content
 
             // The full image is loaded only to make a 64x48 thumbnail. It is disposed at once so
             // the picture file is not held open for the item's lifetime.
-            Image objFullImage = Image.FromFile(strFileName, false);
+            Image objFullImage = Image.FromFile(strFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar), false);
 
             this.m_Image = new Bitmap(objFullImage, 64, 48);
             objFullImage.Dispose();

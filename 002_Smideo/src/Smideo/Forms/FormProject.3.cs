@@ -586,7 +586,7 @@ namespace Smideo.Forms
                         pbPicture.Visible = true;
 
                         //Set the new Url
-                        pbPicture.Image = Image.FromFile(mfi.Path);
+                        pbPicture.Image = Image.FromFile(mfi.Path.Replace('\\', Path.DirectorySeparatorChar));
                         btnDeleteContent2.Enabled = true;
                         toolTip1.SetToolTip(btnDeleteContent2, Globals.Language.GetEntry("Options.Delete"));
                     }

@@ -920,7 +920,15 @@ namespace Smideo.Forms
                 if (DialogResult.OK == dlg.ShowDialog(this))
                 {
                     this.Hide();
-                    Process.Start(m_smideoProject.TargetFile);
+                    // The finished video opens in the default player; where none is registered
+                    // (Mono without a desktop) it simply stays in its folder.
+                    try
+                    {
+                        Process.Start(m_smideoProject.TargetFile);
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                    }
                 }
                 else
                 {

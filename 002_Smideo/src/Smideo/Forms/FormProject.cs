@@ -751,7 +751,7 @@ namespace Smideo.Forms
 						ContentPictureFile cpf = (ContentPictureFile) cf;
 						gbPicturePreview.Visible = true;
 						// The picture is loaded from its file every time the selection changes.
-						pbPictureContentPreview.Image = Image.FromFile (cpf.FileName, false);
+						pbPictureContentPreview.Image = Image.FromFile (cpf.FileName.Replace ('\\', Path.DirectorySeparatorChar), false);
 						lbPicturePreview1.Text = Globals.Language.GetEntry ("FormProject.lbPicturePreview1");
 						nudPictureContentTimeToShow.Value = cpf.TimeToShow;
 	                } else if (cf.Type == "text") {
