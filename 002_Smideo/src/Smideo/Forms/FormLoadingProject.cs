@@ -31,6 +31,17 @@ namespace Smideo.Forms
             IntPtr h = Handle;
         }
 
+        /// <summary>
+        /// Under Mono a dialog that is only hidden leaves the other windows disabled; a closed one
+        /// does not.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible && Modal)
+                Close();
+        }
+
         private void InitializeComponent()
         {
             this.lbText = new System.Windows.Forms.Label();
