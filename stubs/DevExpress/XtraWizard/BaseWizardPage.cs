@@ -10,7 +10,6 @@ namespace DevExpress.XtraWizard
         private bool m_allowNext = true;
         private bool m_allowBack = true;
         private bool m_allowCancel = true;
-        private string m_descriptionText = string.Empty;
 
         /// <summary>
         /// Whether the Next (or, on the last page, the Finish) button is enabled on this page.
@@ -31,15 +30,6 @@ namespace DevExpress.XtraWizard
         {
             get { return m_allowCancel; }
             set { m_allowCancel = value; OnPageStateChanged(); }
-        }
-
-        /// <summary>
-        /// The line shown under the page title.
-        /// </summary>
-        public string DescriptionText
-        {
-            get { return m_descriptionText; }
-            set { m_descriptionText = value ?? string.Empty; OnPageStateChanged(); }
         }
 
         protected override void OnTextChanged(EventArgs e)
