@@ -22,7 +22,7 @@ from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, quote, urlsplit
 
 HOSTS = ("www.youtube.com", "downloads.example", "updates.example")
-VIDEO_ID = re.compile(r"^[A-Za-z0-9_-]+$")
+VIDEO_ID = re.compile(r"^[A-Za-z0-9_-]{11}$")  # YouTube video ids are 11 characters long
 
 # Two content packs: zip name, description, picture category, audio category.
 PACKS = [

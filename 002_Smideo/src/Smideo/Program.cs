@@ -39,6 +39,12 @@ namespace Smideo
             else
                 form = new FormProject(args[0]);
             form.Shown += delegate { ThreadPool.QueueUserWorkItem(delegate { Globals.RunUpdateComponent(form); }); };
+            if (form is FormOptions)
+            {
+                // The settings window is a dialog: its Close button ends it.
+                form.ShowDialog();
+                return;
+            }
             // The wizard hides itself after a video is made; that ends the program.
             form.VisibleChanged += delegate { if (!form.Visible) form.Close(); };
             Application.Run(form);

@@ -108,7 +108,10 @@ namespace Smideo.Forms {
 
 					var imagePath = Path.GetTempFileName();
 					m_ytDownloader.DownloadPicture(imagePath);
-					pictureBoxVideoThumb.Image = Image.FromFile(imagePath);
+					// Mono leaves this borderless CenterImage box blank for an image read straight from a
+					// file; a copy in memory is drawn.
+					using (Image thumb = Image.FromFile(imagePath))
+						pictureBoxVideoThumb.Image = new Bitmap(thumb);
 
 					btnDownload.Enabled = true;
 

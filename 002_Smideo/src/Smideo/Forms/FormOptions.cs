@@ -619,8 +619,9 @@ namespace Smideo.Forms
             try
             {
                 // Setting the index in LocalizeFromDesigner raises this event again; the name
-                // check keeps the same language from being reapplied.
-                if (this.comboBoxLanguages.Text != Globals.Language.LanguageName)
+                // check keeps the same language from being reapplied. Mono also raises it while
+                // the list is filled before the window exists; only a shown window switches.
+                if (this.IsHandleCreated && this.comboBoxLanguages.Text != Globals.Language.LanguageName)
                 {
                     Globals.Language = (AbFlexTrans.LanguageInfo)  this.comboBoxLanguages.SelectedItem;
                     // Culture and subculture are stored as separate entries under keys prefixed

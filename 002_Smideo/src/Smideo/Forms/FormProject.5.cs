@@ -93,7 +93,7 @@ namespace Smideo.Forms
 
             if (watcher == null)
             {
-                watcher = new System.IO.FileSystemWatcher(Globals.AppSettings.UserPicturesFlickrPath);
+                watcher = new System.IO.FileSystemWatcher(Globals.AppSettings.UserPicturesFlickrPath.Replace('\\', Path.DirectorySeparatorChar));
                 watcher.IncludeSubdirectories = false;
                 // Only Changed is handled. Writing one file usually raises it more than once, so
                 // the same path can arrive here several times.
