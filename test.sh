@@ -11,7 +11,7 @@ mkfifo "$HOME/ready"
 python3 stubs/web/webstandin.py > "$HOME/ready" 2>/dev/null &
 web=$!
 head -n1 "$HOME/ready" >/dev/null
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" out/Tests.dll --noresult --work="$HOME" > "$HOME/log" 2>&1
+timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" out/Tests.dll --noresult --work="$HOME" > "$HOME/log" 2>&1
 kill $web 2>/dev/null
 cat "$HOME/log"
 summary=$(grep -m1 "Test Count:" "$HOME/log")

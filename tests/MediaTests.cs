@@ -99,14 +99,21 @@ namespace SmideoTests
             AudioNarration.StartNarration();
             Thread.Sleep(1200);
             AudioNarration.StopNarration(strWav);
-
-            Dictionary<string, string> probe = TestTools.Probe(strWav);
-            Assert.AreEqual("pcm_s16le", probe["codec_name"]);
-            Assert.AreEqual("2", probe["channels"]);
-            Assert.AreEqual("44100", probe["sample_rate"]);
-            Assert.GreaterOrEqual(double.Parse(probe["duration"], CultureInfo.InvariantCulture), 1.0);
-            Assert.IsTrue(Globals.ContentRegistry.GetTypedMediaFromCategory(MediaType.Audio, Globals.AppSettings.AudioRecordingCategory)
-                .Exists(mf => mf.Path == strWav));
+            try
+            {
+                Dictionary<string, string> probe = TestTools.Probe(strWav);
+                Assert.AreEqual("pcm_s16le", probe["codec_name"]);
+                Assert.AreEqual("2", probe["channels"]);
+                Assert.AreEqual("44100", probe["sample_rate"]);
+                Assert.GreaterOrEqual(double.Parse(probe["duration"], CultureInfo.InvariantCulture), 1.0);
+                Assert.IsTrue(Globals.ContentRegistry.GetTypedMediaFromCategory(MediaType.Audio, Globals.AppSettings.AudioRecordingCategory)
+                    .Exists(mf => mf.Path == strWav));
+            }
+            finally
+            {
+                // The link would outlive the temporary file and make the library ask to convert it.
+                Globals.ContentRegistry.Remove(strWav);
+            }
         }
 
         private static ManageAudioPanel VideoOfSeconds(int seconds)

@@ -264,9 +264,11 @@ namespace Smideo.Forms
 				frm.m_bLoadingError = false;
 			} catch (Exception ex) {
 				frm.m_bLoadingError = true;
-				// The error box is shown from the worker thread while the loading dialog is still
-				// up.
-				MessageBox.Show (Globals.Language.GetEntry ("Error0018") + ex.Message, Smideo.Properties.Resources.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				// The error box is shown on the window thread while the loading dialog is still up;
+				// Mono cannot draw windows from two threads at once.
+				frm.Invoke (new MethodInvoker (delegate {
+					MessageBox.Show (Globals.Language.GetEntry ("Error0018") + ex.Message, Smideo.Properties.Resources.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}));
 			}
 			// The loading form belongs to the UI thread, so Hide is marshalled there. Hiding it
 			// ends ShowDialog in LoadProject.

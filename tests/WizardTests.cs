@@ -1,0 +1,408 @@
+// The wizard (issues 4, 8, 9, 10): FormProject shown under Xvfb and driven through its own
+// controls and handlers: the first pages, a saved project reopened, a broken project file, the
+// title style for all slides, the free-version limits on Finish and the audio track playback.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraWizard;
+using GaldaDex.Controls;
+using NUnit.Framework;
+using Smideo;
+using Smideo.Content;
+using Smideo.Forms;
+using Smideo.Helpers;
+using Smideo.Project;
+
+namespace SmideoTests
+{
+    [TestFixture]
+    public class WizardTests
+    {
+        private string m_strFolder;
+        private string m_strPicture;
+        private string m_strVideo;
+        private string m_strProjectFile;
+
+        /// <summary>
+        /// A saved project: a picture (5 s) and a 6 s video piece in the sequence, the video in
+        /// the toolbox, and two 2 s sound clips on the audio track.
+        /// </summary>
+        [OneTimeSetUp]
+        public void MakeProject()
+        {
+            m_strFolder = TestTools.NewFolder();
+            m_strPicture = TestTools.MakeMedia(Path.Combine(m_strFolder, "picture.jpg"), "-f lavfi -i testsrc=s=320x240 -frames:v 1");
+            m_strVideo = TestTools.MakeMedia(Path.Combine(m_strFolder, "clip.avi"), "-f lavfi -i testsrc=d=6:s=320x240");
+            string strSound = TestTools.MakeMedia(Path.Combine(m_strFolder, "sound.wav"), "-f lavfi -i sine=d=2");
+            SmideoProject project = new SmideoProject();
+            ContentVideoFile video = new ContentVideoFile(m_strVideo, 10);
+            project.VideoSequence.ContentList.Add(new ContentPictureFile(m_strPicture));
+            project.VideoSequence.ContentList.Add(video.Chunks[0]);
+            project.VideoContentToolbar.ItemsList.Add(video);
+            project.AudioSequence.ContentList.Add(new ContentAudioFile(strSound));
+            project.AudioSequence.ContentList.Add(new ContentAudioFile(strSound));
+            m_strProjectFile = Path.Combine(m_strFolder, "Saved.smideo");
+            project.Save(m_strProjectFile);
+        }
+
+        [OneTimeTearDown]
+        public void RemoveFolder()
+        {
+            Directory.Delete(m_strFolder, true);
+        }
+
+        [Test]
+        public void ContinueLeadsToContentLibrary()
+        {
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    Assert.AreSame(Field(form, "welcomeWizardPage"), Wizard(form).SelectedPage);
+                    ((Button)Field(form, "commandLink1")).PerformClick();
+                    Assert.AreSame(Field(form, "wizardPageContentLibrary"), Wizard(form).SelectedPage);
+                    TreeView library = (TreeView)Field(form, "tvContentLibrary");
+                    CollectionAssert.AreEqual(new[] { "Video", "Picture", "Audio" }, library.Nodes.Cast<TreeNode>().Select(n => n.Name));
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                }
+                CollectionAssert.IsEmpty(boxes.Texts);
+            }
+        }
+
+        /// <summary>
+        /// Besides the rebuilt items the wizard must be usable: under Mono a loading window that
+        /// is only hidden (FormProject.LoadProjectThread) leaves every other window disabled.
+        /// </summary>
+        [Test]
+        public void SavedProjectReopensWithSequenceAndAudioTrack()
+        {
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = Show(new FormProject(m_strProjectFile));
+                try
+                {
+                    List<ContentFile> sequence = Items(Sequence(form)).Cast<ContentFile>().ToList();
+                    CollectionAssert.AreEqual(new[] { "picture", "videochunk" }, sequence.Select(c => c.Type));
+                    CollectionAssert.AreEqual(new[] { m_strPicture, m_strVideo }, sequence.Select(c => c.FileName));
+                    List<ContentAudioFile> audio = Items(AudioTrack(form)).Cast<ContentAudioFile>().ToList();
+                    Assert.AreEqual(2, audio.Count);
+                    Assert.IsTrue(audio.All(a => a.Duration == 2), "clip lengths " + string.Join(",", audio.Select(a => a.Duration)));
+                    // The toolbox video item carries its video (SaveProject saves the item Tags).
+                    ToolboxGroup videos = ((ToolboxGroup[])Field(form, "m_tbgGroups"))[0];
+                    Assert.AreEqual(m_strVideo, ((ContentVideoFile)videos.Controls[0].Tag).FileName);
+                    CollectionAssert.IsEmpty(boxes.Texts);
+                    Assert.IsTrue(form.Enabled, "the wizard stays disabled after loading");
+                    form.Close();
+                    Assert.IsTrue(form.IsDisposed);
+                    CollectionAssert.IsEmpty(boxes.Texts, "an unchanged project asked to be saved");
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// LoadProject closes the wizard from its Load handler, after the error box of the
+        /// loading thread.
+        /// </summary>
+        [Test]
+        public void BrokenProjectFileClosesWizard()
+        {
+            string strBroken = Path.Combine(m_strFolder, "Broken.smideo");
+            File.WriteAllText(strBroken, "this is not a project");
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = new FormProject(strBroken);
+                try
+                {
+                    form.Show();
+                    Assert.AreEqual(1, boxes.Texts.Count);
+                    StringAssert.StartsWith(Globals.Language.GetEntry("Error0018"), boxes.Texts[0]);
+                    Assert.AreEqual("init", form.Tag);
+                    Assert.IsTrue(TestTools.PumpUntil(() => form.IsDisposed, 5000), "the wizard stayed open");
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        [Test]
+        public void TitleStyleForAllSlidesReachesEveryItem()
+        {
+            Color red = Color.FromArgb(255, 200, 0, 0);
+            using (ModalHandler.MessageBoxes())
+            using (new ModalHandler(f => f is FormTextProperties, delegate(Form dialog)
+            {
+                ((ComboBox)Field(dialog, "cmbFont")).Text = "DejaVu Serif";
+                ((NumericUpDown)Field(dialog, "nudSize")).Value = 40;
+                ((CheckBox)Field(dialog, "chkBold")).Checked = false;
+                ((Button)Field(dialog, "btnColor")).BackColor = red;
+                ((CheckBox)Field(dialog, "chkUseForAll")).Checked = true;
+                ((Button)Field(dialog, "btnOK")).PerformClick();
+            }))
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    PressTextTemplate(form);
+                    PressTextTemplate(form);
+                    PlayContentPanel sequence = Sequence(form);
+                    Assert.AreSame(sequence.Controls[1], sequence.SelectedItem);
+                    // The button sits on the sequence page; the welcome page is shown.
+                    Invoke(form, "buttonTitlePrefs_Click", Field(form, "buttonTitlePrefs"), EventArgs.Empty);
+                    foreach (ContentFile cf in Items(sequence))
+                    {
+                        Assert.AreEqual(new object[] { "DejaVu Serif", 40, false, red },
+                            new object[] { cf.TitleTextFont, cf.TitleTextSize, cf.TitleTextBold, cf.TitleColor });
+                    }
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                }
+            }
+        }
+
+        [Test]
+        public void FinishRefusesResolutionAboveFreeLimit()
+        {
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    PressTextTemplate(form);
+                    ComboBox resolution = (ComboBox)Field(form, "cmbTargetResolution");
+                    resolution.SelectedIndex = 4;
+                    Assert.AreEqual("800x600", resolution.Text);
+                    AssertFinishRefused(form, boxes, "MaximumResolutionFreeVersion");
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Two text slides of 330 s each, as set in the properties box; the audio page measures
+        /// the video at 660 s.
+        /// </summary>
+        [Test]
+        public void FinishRefusesVideoLongerThanFreeLimit()
+        {
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    NumericUpDown seconds = (NumericUpDown)Field(form, "nudPictureContentTimeToShow");
+                    PressTextTemplate(form);
+                    seconds.Value = 330;
+                    PressTextTemplate(form);
+                    seconds.Value = 330;
+                    Wizard(form).SelectedPage = (BaseWizardPage)Field(form, "wizardPageAudioArrangement");
+                    Assert.AreEqual(660, ((ManageAudioPanel)Field(form, "manageAudioPanel")).TotalDuration);
+                    AssertFinishRefused(form, boxes, "MaximumDurationFreeVersion");
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A 10 s text slide and, from a library category on the audio page ("Use File"), two
+        /// 2 s clips. Played from the first clip, the player's next event moves the selection to
+        /// the second clip and its stop event at the end puts the play button back.
+        /// </summary>
+        [Test]
+        public void AudioTrackPlaysAndStopsByItself()
+        {
+            string strCategory = Globals.AppSettings.UserAudioLibraryPath + @"\Wizard test";
+            Directory.CreateDirectory(strCategory);
+            TestTools.MakeMedia((strCategory + @"\sound.wav").Replace('\\', '/'), "-f lavfi -i sine=d=2");
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    PressTextTemplate(form);
+                    Wizard(form).SelectedPage = (BaseWizardPage)Field(form, "wizardPageAudioArrangement");
+                    TreeView tree = (TreeView)Field(form, "tvAudioContent");
+                    tree.SelectedNode = tree.Nodes[0].Nodes["Wizard test"].Nodes["sound.wav"];
+                    Button useFile = (Button)Field(form, "commandLinkAddMusicToSmideo");
+                    useFile.PerformClick();
+                    useFile.PerformClick();
+                    AudioLayoutPanel track = AudioTrack(form);
+                    Assert.AreEqual(2, track.Controls.Count);
+                    track.SelectedItem = (Button)track.Controls[0];
+                    Button play = (Button)Field(form, "btnPlayAudioSequence");
+                    play.PerformClick();
+                    Assert.AreEqual("Stop", play.Tag);
+                    Assert.IsTrue(TestTools.PumpUntil(() => track.SelectedItem == track.Controls[1], 10000), "no next event");
+                    Assert.IsTrue(TestTools.PumpUntil(() => (string)play.Tag == "Play", 10000), "no stop event");
+                    Assert.AreEqual(0, ((ManageAudioPanel)Field(form, "manageAudioPanel")).TimeLine.MarkerTime);
+                    CollectionAssert.IsEmpty(boxes.Texts);
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                    Directory.Delete(strCategory, true);
+                }
+            }
+        }
+
+        private static void AssertFinishRefused(FormProject form, ModalHandler boxes, string messageKey)
+        {
+            System.ComponentModel.CancelEventArgs finish = new System.ComponentModel.CancelEventArgs();
+            Invoke(form, "wizardControl1_FinishClick", Wizard(form), finish);
+            Assert.IsTrue(finish.Cancel);
+            CollectionAssert.AreEqual(new[] { Globals.Language.GetEntry(messageKey) }, boxes.Texts);
+            // Rendering starts by saving the project and opening the progress window.
+            Assert.IsFalse(File.Exists((string)Field(form, "m_strProjectFile")), "the project was saved for rendering");
+            Assert.IsFalse(Application.OpenForms.OfType<FormVideoCreationProgress>().Any());
+        }
+
+        private static FormProject ShowNewProject()
+        {
+            return Show(new FormProject());
+        }
+
+        private static FormProject Show(FormProject form)
+        {
+            form.Show();
+            TestTools.PumpUntil(() => false, 300);
+            return form;
+        }
+
+        /// <summary>
+        /// Closing a changed new project asks to save it; the message-box handler answers No,
+        /// which removes its folder. An unchanged one keeps its folder; that is removed here.
+        /// </summary>
+        private static void CloseNewProject(FormProject form)
+        {
+            string strProjectFolder = Path.GetDirectoryName((string)Field(form, "m_strProjectFile"));
+            form.Close();
+            Assert.IsTrue(form.IsDisposed);
+            if (Directory.Exists(strProjectFolder))
+            {
+                Directory.Delete(strProjectFolder, true);
+            }
+        }
+
+        /// <summary>
+        /// A press (double click or Enter) on the text group's template item adds a text slide
+        /// and selects it.
+        /// </summary>
+        private static void PressTextTemplate(FormProject form)
+        {
+            ToolboxItem template = (ToolboxItem)((ToolboxGroup[])Field(form, "m_tbgGroups"))[2].Controls[0];
+            form.toolboxContent_ItemPressed(template, new ToolboxEventArgs(template));
+            PlayContentPanel sequence = Sequence(form);
+            sequence.SelectedItem = (Button)sequence.Controls[sequence.Controls.Count - 1];
+        }
+
+        private static WizardControl Wizard(FormProject form)
+        {
+            return (WizardControl)Field(form, "wizardControl1");
+        }
+
+        private static PlayContentPanel Sequence(FormProject form)
+        {
+            return (PlayContentPanel)Field(form, "PlayContentPanel");
+        }
+
+        private static AudioLayoutPanel AudioTrack(FormProject form)
+        {
+            return ((ManageAudioPanel)Field(form, "manageAudioPanel")).AudioLayout;
+        }
+
+        private static IEnumerable<object> Items(Control panel)
+        {
+            return panel.Controls.Cast<Control>().Select(c => c.Tag);
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return TestTools.Field(owner, name);
+        }
+
+        private static void Invoke(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// While it lives, a timer on the test's thread (it ticks in the program's modal loops too)
+        /// hands each open window that matches, once, to an action run on that window's own thread.
+        /// </summary>
+        private sealed class ModalHandler : IDisposable
+        {
+            private readonly Timer m_timer = new Timer();
+            private readonly HashSet<Form> m_handled = new HashSet<Form>();
+            private readonly Func<Form, bool> m_match;
+            private readonly Action<Form> m_handle;
+
+            /// <summary>
+            /// The texts of the message boxes answered, in order.
+            /// </summary>
+            public readonly List<string> Texts = new List<string>();
+
+            public ModalHandler(Func<Form, bool> match, Action<Form> handle)
+            {
+                m_match = match;
+                m_handle = handle;
+                m_timer.Interval = 100;
+                m_timer.Tick += delegate { HandleOpenWindows(); };
+                m_timer.Start();
+            }
+
+            /// <summary>
+            /// Answers every message box with No where it offers No (so a changed new project is
+            /// closed without saving), otherwise with its first button, and notes its text.
+            /// </summary>
+            public static ModalHandler MessageBoxes()
+            {
+                ModalHandler handler = null;
+                handler = new ModalHandler(f => f.GetType().DeclaringType == typeof(MessageBox), delegate(Form box)
+                {
+                    handler.Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    List<Button> buttons = box.Controls.OfType<Button>().ToList();
+                    (buttons.FirstOrDefault(b => b.Text.Replace("&", "") == "No") ?? buttons[0]).PerformClick();
+                });
+                return handler;
+            }
+
+            private void HandleOpenWindows()
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!m_handled.Contains(form) && form.Visible && m_match(form))
+                    {
+                        m_handled.Add(form);
+                        form.BeginInvoke(new MethodInvoker(delegate { m_handle(form); }));
+                    }
+                }
+            }
+
+            public void Dispose()
+            {
+                m_timer.Dispose();
+            }
+        }
+    }
+}
