@@ -550,9 +550,6 @@ namespace Smideo.Project
 				{
 					throw new Exception("Smideo video project file corrupted.");
 				}
-				// The type is hashed first, before the file name and the captions.
-				crc16 = CRC16Small.GetCRC16Small(crc16, attr.Value);
-
 				string type = attr.Value;
 
 				// File
@@ -593,7 +590,6 @@ namespace Smideo.Project
 				{
 					throw new Exception("Smideo video project file corrupted.");
 				}
-				crc16 = CRC16Small.GetCRC16Small(crc16, attr.Value);
 				string subTitleText = attr.Value;
 
 				// SubTitleTextColor
@@ -602,7 +598,6 @@ namespace Smideo.Project
 				{
 					throw new Exception("Smideo video project file corrupted.");
 				}
-				crc16 = CRC16Small.GetCRC16Small(crc16, attr.Value);
 				Color subTitleTextColor = Globals.GetColorFromVG(Int32.Parse(attr.Value));
 
 				// SubTitleTextBold
@@ -688,6 +683,9 @@ namespace Smideo.Project
 					crc16 = CRC16Small.GetCRC16Small(crc16, attr.Value);
 					titleTextSize = Int32.Parse(attr.Value);
 				}
+				// Save hashes the subtitle text and colour after the formatting attributes.
+				crc16 = CRC16Small.GetCRC16Small(crc16, subTitleText);
+				crc16 = CRC16Small.GetCRC16Small(crc16, childNode.Attributes["SubTitleTextColor"].Value);
 
 				if (type == "picture")
 				{
