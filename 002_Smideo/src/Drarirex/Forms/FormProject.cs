@@ -48,7 +48,7 @@ namespace Smideo.Forms
                         if (di.Exists)
                         {
                             di.Delete(true);
-                            this.tvContentLibrary.Nodes.Remove(n);
+                            n.Remove();
                             return;
                         }
                     }
@@ -62,7 +62,7 @@ namespace Smideo.Forms
                     }
                     else
                     {
-                        this.tvContentLibrary.Nodes.Remove(n);
+                        n.Remove();
                         return;
                     }
                 }
@@ -85,7 +85,7 @@ namespace Smideo.Forms
                     if (result == DialogResult.Yes)
                     {
                         if (Globals.ContentRegistry.Remove(path))
-                            this.tvContentLibrary.Nodes.Remove(n);
+                            n.Remove();
                     }
                 }
                 else
@@ -111,7 +111,7 @@ namespace Smideo.Forms
                                 try
                                 {
                                     File.Delete(pathToDelete);
-                                    this.tvContentLibrary.Nodes.Remove(n);
+                                    n.Remove();
                                 }
                                 catch(Exception ex)
                                 {
@@ -148,7 +148,7 @@ namespace Smideo.Forms
                                     axWindowsMediaPlayer1.URL = "";
                                     Application.DoEvents();
                                     File.Delete(pathToDelete);
-                                    tvContentLibrary.Nodes.Remove(tvContentLibrary.SelectedNode);
+                                    tvContentLibrary.SelectedNode.Remove();
                                 }
                                 catch (Exception ex)
                                 {

@@ -141,7 +141,7 @@ namespace Smideo.Forms {
 					}
 					cmbFromats.Enabled = true;
 					try {
-						String imageFileName = m_strProjectFolder + "\\" + m_ytDownloader.GetPictureFileName();
+						String imageFileName = (m_strProjectFolder + "\\" + m_ytDownloader.GetPictureFileName()).Replace('\\', Path.DirectorySeparatorChar);
 
 						if (File.Exists(imageFileName+".tmp"))
 							File.Delete(imageFileName+".tmp");

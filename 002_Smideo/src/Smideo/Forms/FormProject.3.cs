@@ -615,7 +615,7 @@ namespace Smideo.Forms
                 // A listed file that no longer exists on disk is reported, and its node is removed
                 // from the tree.
                 MessageBox.Show("File \"" + ex.Message + "\" is not found.", Resources.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                tvContentLibrary.Nodes.Remove(tvContentLibrary.SelectedNode);
+                tvContentLibrary.SelectedNode.Remove();
             }
             catch (Exception ex)
             {
