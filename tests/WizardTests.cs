@@ -1,6 +1,7 @@
-// The wizard (issues 4, 8, 9, 10): FormProject shown under Xvfb and driven through its own
-// controls and handlers: the first pages, a saved project reopened, a broken project file, the
-// title style for all slides, the free-version limits on Finish and the audio track playback.
+// The wizard (issues 4, 8, 9, 10, 15, 17): FormProject shown under Xvfb and driven through its own
+// controls and handlers: the first pages, a saved project reopened and its checksum, a broken
+// project file, a library file deleted, the title style for all slides, the free-version limits on
+// Finish and the audio track playback.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -107,6 +108,62 @@ namespace SmideoTests
                 finally
                 {
                     form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Load must hash what Save hashed, in Save's order; a file changed after saving is reported.
+        /// </summary>
+        [Test]
+        public void SavedProjectChecksCleanUntilEditedByHand()
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                new SmideoProject().Load(m_strProjectFile);
+                StringAssert.DoesNotContain("CRC Check failed", output.ToString());
+                string strEdited = Path.Combine(m_strFolder, "Edited.smideo");
+                File.WriteAllText(strEdited, File.ReadAllText(m_strProjectFile).Replace("TimeToShow=\"5\"", "TimeToShow=\"6\""));
+                new SmideoProject().Load(strEdited);
+                StringAssert.Contains("CRC Check failed", output.ToString());
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
+
+        /// <summary>
+        /// An unticked picture in a library category, deleted with "Don't use" and Yes. Mono's
+        /// TreeNodeCollection.Remove leaves a node that is not a direct child of the tree.
+        /// </summary>
+        [Test]
+        public void DeletedLibraryFileLeavesTree()
+        {
+            string strCategory = Globals.AppSettings.UserPicturesLibraryPath + @"\Delete test";
+            Directory.CreateDirectory(strCategory);
+            string strPicture = TestTools.MakeMedia((strCategory + @"\picture.jpg").Replace('\\', '/'), "-f lavfi -i testsrc=s=320x240 -frames:v 1");
+            using (new ModalHandler(f => f.GetType().DeclaringType == typeof(MessageBox),
+                box => box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick()))
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    ((Button)Field(form, "commandLink1")).PerformClick();
+                    TreeView library = (TreeView)Field(form, "tvContentLibrary");
+                    TreeNode category = library.Nodes["Picture"].Nodes["PictureDelete test"];
+                    library.SelectedNode = category.Nodes[0];
+                    Invoke(form, "DontUseFileOrRemove_Click", Field(form, "btnDeleteContent2"), EventArgs.Empty);
+                    Assert.IsFalse(File.Exists(strPicture));
+                    Assert.AreEqual(0, category.Nodes.Count);
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                    Directory.Delete(strCategory, true);
                 }
             }
         }
