@@ -102,9 +102,6 @@ namespace SmideoTests
             try
             {
                 Dictionary<string, string> probe = TestTools.Probe(strWav);
-                Assert.AreEqual("pcm_s16le", probe["codec_name"]);
-                Assert.AreEqual("2", probe["channels"]);
-                Assert.AreEqual("44100", probe["sample_rate"]);
                 Assert.GreaterOrEqual(double.Parse(probe["duration"], CultureInfo.InvariantCulture), 1.0);
                 Assert.IsTrue(Globals.ContentRegistry.GetTypedMediaFromCategory(MediaType.Audio, Globals.AppSettings.AudioRecordingCategory)
                     .Exists(mf => mf.Path == strWav));

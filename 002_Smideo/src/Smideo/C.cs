@@ -1,4 +1,3 @@
-// Short names for the application-wide objects: language, translations, settings, version, log.
 using System;
 using System.Globalization;
 using System.IO;
@@ -7,6 +6,10 @@ using Smideo.Helpers;
 
 namespace Smideo
 {
+    /// <summary>
+    /// Short names for the application-wide objects: language, translations, settings, version,
+    /// log.
+    /// </summary>
     static class C
     {
         private static readonly object m_LogLock = new object();

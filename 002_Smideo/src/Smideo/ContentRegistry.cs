@@ -1,6 +1,3 @@
-// Links to media files that live outside the library folders, grouped by media type and
-// category. The links are kept in ContentRegistry.xml in the program's application-data folder:
-// loaded when the registry is created, saved after every change.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,6 +6,11 @@ using Smideo;
 
 namespace DravaDex.Objects.ProjectContentStorage
 {
+    /// <summary>
+    /// Links to media files that live outside the library folders, grouped by media type and
+    /// category. The links are kept in ContentRegistry.xml in the program's application-data
+    /// folder: loaded when the registry is created, saved after every change.
+    /// </summary>
     class ContentRegistry
     {
         private readonly List<MediaFileInfo> m_lstMedia = new List<MediaFileInfo>();

@@ -1,5 +1,3 @@
-// Base of the media converters: runs ffmpeg on a background thread with the arguments the
-// subclass builds, and reports its output lines and its end.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -7,6 +5,10 @@ using System.Threading;
 
 namespace Smideo
 {
+    /// <summary>
+    /// Base of the media converters: runs ffmpeg on a background thread with the arguments the
+    /// subclass builds, and reports its output lines and its end.
+    /// </summary>
     public abstract class Converter
     {
         public enum ConversionType

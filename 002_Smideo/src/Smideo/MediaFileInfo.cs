@@ -1,4 +1,3 @@
-// A media file of the content library: its type, category, tree nodes and processing state.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -31,6 +30,7 @@ namespace Smideo
     }
 
     /// <summary>
+    /// A media file of the content library: its type, category, tree nodes and processing state.
     /// Two objects for the same path are different media files; Equals is object identity.
     /// </summary>
     public class MediaFileInfo

@@ -1,5 +1,7 @@
-// Handler of the Toolbox, ToolboxGroup and ToolboxItem events.
 namespace Smideo
 {
+    /// <summary>
+    /// Handler of the Toolbox, ToolboxGroup and ToolboxItem events.
+    /// </summary>
     public delegate void ToolboxEventHandler(object sender, ToolboxEventArgs e);
 }

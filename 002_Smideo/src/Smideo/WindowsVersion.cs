@@ -1,6 +1,8 @@
-// The Windows versions and bitness that WindowsVersionInfo tells apart.
 namespace Smideo
 {
+    /// <summary>
+    /// The Windows versions and bitness that WindowsVersionInfo tells apart.
+    /// </summary>
     public enum WindowsVersion
     {
         unknownVersion,

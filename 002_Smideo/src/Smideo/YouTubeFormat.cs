@@ -1,6 +1,8 @@
-// YouTube format numbers (itag values) that the download dialog prefers.
 namespace GaldaDex.Common
 {
+    /// <summary>
+    /// YouTube format numbers (itag values) that the download dialog prefers.
+    /// </summary>
     static class YouTubeFormat
     {
         /// <summary>

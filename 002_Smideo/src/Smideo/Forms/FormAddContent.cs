@@ -1,5 +1,3 @@
-// Dialog that lists the pictures and videos of a folder and turns the ticked ones into content
-// files for the video project.
 using System;
 using System.Collections.Generic;
 using System.IO;

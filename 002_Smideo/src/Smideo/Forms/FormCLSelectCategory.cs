@@ -1,4 +1,3 @@
-// Dialog of the options' content library page: picks the library folder that files are copied to.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -7,6 +6,8 @@ using Smideo.Helpers;
 namespace Smideo.Forms
 {
     /// <summary>
+    /// Dialog of the options' content library page: picks the library folder that files are copied
+    /// to.
     /// Shows the video, picture and audio library folders with their category sub-folders. The
     /// library whose localized name equals the given default is selected first. SelectedCategory
     /// is the full path of the chosen folder.

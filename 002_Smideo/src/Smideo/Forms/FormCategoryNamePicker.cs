@@ -1,4 +1,3 @@
-// Dialog that asks for the library category that added files are filed under.
 using System;
 using System.Collections.Generic;
 using System.IO;

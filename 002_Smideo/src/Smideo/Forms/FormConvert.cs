@@ -1,4 +1,3 @@
-// Dialog that converts a video the program cannot take into AVI, or an audio file into MP3.
 using System;
 using System.Globalization;
 using System.IO;
@@ -9,6 +8,7 @@ using Smideo.Helpers;
 namespace Smideo.Forms
 {
     /// <summary>
+    /// Dialog that converts a video the program cannot take into AVI, or an audio file into MP3.
     /// The caller sets tobeconvertedfilepath and, optionally, the target: a video goes to
     /// convertingToFilePathWihtoutExtension + ".avi"; an audio file preset in convertedfilepath
     /// goes there as .mp3. Without a target the result goes into the chosen category folder of

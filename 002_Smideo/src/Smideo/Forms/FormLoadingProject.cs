@@ -1,4 +1,3 @@
-// Wait window shown while FormProject.LoadProjectThread loads a project on a worker thread.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -8,6 +7,7 @@ using Smideo.Project;
 namespace Smideo.Forms
 {
     /// <summary>
+    /// Wait window shown while FormProject.LoadProjectThread loads a project on a worker thread.
     /// Carries the project file and the project to the loading thread and the error flag back.
     /// The loading thread ends the dialog by hiding it. Internal, as SmideoProject is.
     /// </summary>

@@ -1,4 +1,3 @@
-// Dialog that records an area of the screen into a video file with GrabberLib's DesktopCapturer.
 using System;
 using System.Drawing;
 using System.IO;
@@ -8,6 +7,8 @@ using Smideo.Helpers;
 namespace Smideo.Forms
 {
     /// <summary>
+    /// Dialog that records an area of the screen into a video file with GrabberLib's
+    /// DesktopCapturer.
     /// Shows the capture frame (FormScreenCaptureBounds) for the user to place over the area to
     /// record. Start records the area inside the frame, Stop ends the recording and closes the
     /// dialog with OK when the file exists.

@@ -1,4 +1,3 @@
-// Dialog for the style of a slide's title or subtitle and the position of its text.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,8 +1,10 @@
-// Folder of the program's own files (black.jpg, Languages, vg.exe, ...).
 using System.IO;
 
 namespace Smideo.Helpers
 {
+    /// <summary>
+    /// Folder of the program's own files (black.jpg, Languages, vg.exe, ...).
+    /// </summary>
     static class AppPaths
     {
         /// <summary>

@@ -1,9 +1,11 @@
-// The user's shell folders by their Windows CSIDL name.
 using System;
 using System.IO;
 
 namespace Smideo.Helpers
 {
+    /// <summary>
+    /// The user's shell folders by their Windows CSIDL name.
+    /// </summary>
     static class Folders
     {
         public enum CSIDL

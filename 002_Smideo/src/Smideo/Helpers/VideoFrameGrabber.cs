@@ -1,4 +1,3 @@
-// Takes single frames out of video files through the DirectShow media detector.
 using System;
 using System.Drawing;
 using System.IO;
@@ -6,6 +5,9 @@ using DexterLib;
 
 namespace Smideo.Helpers
 {
+    /// <summary>
+    /// Takes single frames out of video files through the DirectShow media detector.
+    /// </summary>
     static class VideoFrameGrabber
     {
         /// <summary>

@@ -1,7 +1,9 @@
-// The program's fixed settings values (name, version, year and build information), reached as
-// Settings.Default or through SmideoSettings.ProjectSettings.
 namespace Smideo.Properties
 {
+    /// <summary>
+    /// The program's fixed settings values (name, version, year and build information), reached as
+    /// Settings.Default or through SmideoSettings.ProjectSettings.
+    /// </summary>
     internal sealed class Settings
     {
         private static readonly Settings m_Default = new Settings();
