@@ -75,12 +75,14 @@ namespace SmideoTests
 
         /// <summary>
         /// When the sequence gets shorter (FormProject.FillManageAudioPanel refills the video
-        /// strip), clips that start after its end are removed and the last one is trimmed.
+        /// strip), clips that start after its end are removed, however many, and the last one is
+        /// trimmed.
         /// </summary>
         [Test]
         public void ShorterVideoRemovesClipsPastItsEnd()
         {
-            ManageAudioPanel panel = VideoOfSeconds(15);
+            ManageAudioPanel panel = VideoOfSeconds(30);
+            panel.AudioLayout.AddItem(m_strMusic, null, true);
             panel.AudioLayout.AddItem(m_strMusic, null, true);
             panel.AudioLayout.AddItem(m_strMusic, null, true);
 

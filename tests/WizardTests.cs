@@ -1,7 +1,7 @@
-// The wizard (issues 4, 8, 9, 10, 15, 17): FormProject shown under Xvfb and driven through its own
-// controls and handlers: the first pages, a saved project reopened and its checksum, a broken
-// project file, a library file deleted, the title style for all slides, the free-version limits on
-// Finish and the audio track playback.
+// The wizard (issues 4, 8, 9, 10, 15, 17, 22): FormProject shown under Xvfb and driven through its
+// own controls and handlers: the first pages, a saved project reopened, moved and its checksum, a
+// broken project file, a library file deleted, cutting a video, the title style for all slides,
+// rendering errors, the free-version limits on Finish and the audio track playback.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -137,6 +137,43 @@ namespace SmideoTests
         }
 
         /// <summary>
+        /// A project moved to another folder keeps the track from a folder beside its own whose
+        /// name begins with the project folder's name; a track whose file is gone drops only itself.
+        /// </summary>
+        [Test]
+        public void MovedProjectKeepsTrackFromFolderBeside()
+        {
+            string strProjectFolder = Path.Combine(m_strFolder, "Move");
+            Directory.CreateDirectory(strProjectFolder);
+            Directory.CreateDirectory(strProjectFolder + "2");
+            string strGone = TestTools.MakeMedia(Path.Combine(strProjectFolder, "gone.wav"), "-f lavfi -i sine=d=2");
+            string strBeside = TestTools.MakeMedia(Path.Combine(strProjectFolder + "2", "sound.wav"), "-f lavfi -i sine=d=2");
+            SmideoProject project = new SmideoProject();
+            project.AudioSequence.ContentList.Add(new ContentAudioFile(strGone));
+            project.AudioSequence.ContentList.Add(new ContentAudioFile(strBeside));
+            project.Save(Path.Combine(strProjectFolder, "Project.smideo"));
+            File.Delete(strGone);
+            Directory.CreateDirectory(Path.Combine(m_strFolder, "Moved"));
+            string strMoved = Path.Combine(m_strFolder, "Moved", "Project.smideo");
+            File.Move(Path.Combine(strProjectFolder, "Project.smideo"), strMoved);
+
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                SmideoProject loaded = new SmideoProject();
+                loaded.Load(strMoved);
+                CollectionAssert.AreEqual(new[] { strBeside }, loaded.AudioSequence.ContentList.Select(c => c.FileName));
+                StringAssert.DoesNotContain("CRC Check failed", output.ToString());
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
+
+        /// <summary>
         /// An unticked picture in a library category, deleted with "Don't use" and Yes. Mono's
         /// TreeNodeCollection.Remove leaves a node that is not a direct child of the tree.
         /// </summary>
@@ -164,6 +201,63 @@ namespace SmideoTests
                 {
                     CloseNewProject(form);
                     Directory.Delete(strCategory, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// "Cut into pieces" pressed again while the pieces are still being made in the background
+        /// counts and cuts the video once.
+        /// </summary>
+        [Test]
+        public void VideoIsCutOnceWhileItsPiecesAreMade()
+        {
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    MediaFileInfo video = UsedVideo(form, m_strVideo);
+                    Invoke(form, "ChunkMediaFile", video, 5);
+                    Invoke(form, "ChunkMediaFile", video, 5);
+                    Assert.IsTrue(TestTools.PumpUntil(() => video.State == MediaFileState.ContentFileAddedAndChunked, 10000));
+                    TestTools.PumpUntil(() => false, 1000);
+                    Assert.AreEqual(1, Field(form, "chunkedFiles"));
+                    Assert.AreEqual(1, ((ToolboxGroup[])Field(form, "toolboxGroups"))[0].Controls.Count);
+                    CollectionAssert.IsEmpty(boxes.Texts);
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A video that cannot be read is reported, and its chunk request is taken back, instead of
+        /// failing on the background thread and leaving the progress panel up.
+        /// </summary>
+        [Test]
+        public void UnreadableVideoIsReportedWhenCut()
+        {
+            string strBroken = Path.Combine(m_strFolder, "broken.avi");
+            File.WriteAllText(strBroken, "this is not a video");
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    MediaFileInfo video = UsedVideo(form, strBroken);
+                    Invoke(form, "ChunkMediaFile", video, 5);
+                    Assert.IsTrue(TestTools.PumpUntil(() => video.TreeNodeReferenceChunkingPage.ImageIndex == 7, 10000), "the request was not taken back");
+                    Assert.IsFalse(((Control)Field(form, "panelProgress")).Visible);
+                    Assert.AreEqual(1, boxes.Texts.Count);
+                    StringAssert.StartsWith(Globals.Language.GetEntry("countopenfileorfolder"), boxes.Texts[0]);
+                    Assert.AreEqual(0, Field(form, "chunkedFiles"));
+                }
+                finally
+                {
+                    CloseNewProject(form);
                 }
             }
         }
@@ -224,6 +318,31 @@ namespace SmideoTests
                         Assert.AreEqual(new object[] { "DejaVu Serif", 40, false, red },
                             new object[] { cf.TitleTextFont, cf.TitleTextSize, cf.TitleTextBold, cf.TitleColor });
                     }
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A target folder that cannot be made (its parent is a file) stops rendering with the
+        /// error before the progress window opens.
+        /// </summary>
+        [Test]
+        public void RenderReportsTargetFolderThatCannotBeMade()
+        {
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    PressTextTemplate(form);
+                    ((TextBox)Field(form, "txtTargetVideoFile")).Text = Path.Combine(m_strPicture, "video.avi");
+                    Invoke(form, "GenerateVideo");
+                    Assert.AreEqual(1, boxes.Texts.Count);
+                    StringAssert.StartsWith(Globals.Language.GetEntry("Error0021"), boxes.Texts[0]);
                 }
                 finally
                 {
@@ -371,6 +490,19 @@ namespace SmideoTests
             form.toolboxContent_ItemPressed(template, new ToolboxEventArgs(template));
             PlayContentPanel sequence = Sequence(form);
             sequence.SelectedItem = (Button)sequence.Controls[sequence.Controls.Count - 1];
+        }
+
+        /// <summary>
+        /// A video in the cutting page's list of used videos, as ShowChunkingPage puts it there.
+        /// </summary>
+        private static MediaFileInfo UsedVideo(FormProject form, string path)
+        {
+            MediaFileInfo video = new MediaFileInfo(path);
+            video.State = MediaFileState.LibraryPathAdded;
+            TreeNode node = ((TreeView)Field(form, "treeViewUsedVideos")).Nodes.Add(path, Path.GetFileName(path), 7, 8);
+            node.Tag = video;
+            video.TreeNodeReferenceChunkingPage = node;
+            return video;
         }
 
         private static WizardControl Wizard(FormProject form)

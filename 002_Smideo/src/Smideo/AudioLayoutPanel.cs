@@ -6,6 +6,7 @@ using GaldaDex.Controls;
 using Smideo.Content;
 using Smideo.Helpers;
 using System.IO;
+using System.Linq;
 using Smideo.Helper;
 
 namespace Smideo
@@ -223,12 +224,15 @@ namespace Smideo
             {
                 StringFormat format = new StringFormat();
                 format.LineAlignment = StringAlignment.Center;
+                Font font = new Font(Font, FontStyle.Italic);
                 if (SmideoSettings.Live)
-                    e.Graphics.DrawString(C.L.GetEntry("DragAudioHere"), new Font(Font, FontStyle.Italic), SystemBrushes.ControlText,
+                    e.Graphics.DrawString(C.L.GetEntry("DragAudioHere"), font, SystemBrushes.ControlText,
                       5, Height / 2, format);
                 else
-                    e.Graphics.DrawString(Globals.Language.GetEntry("DragAudioHere"), new Font(Font, FontStyle.Italic), SystemBrushes.ControlText,
+                    e.Graphics.DrawString(Globals.Language.GetEntry("DragAudioHere"), font, SystemBrushes.ControlText,
                    5, Height / 2, format);
+                font.Dispose();
+                format.Dispose();
             }
         }
 
@@ -239,7 +243,7 @@ namespace Smideo
         public void RecalculateLayout()
         {
             int x = 0;
-            foreach (Button btn in Controls)
+            foreach (Button btn in Controls.Cast<Button>().ToArray())
             {
                 ContentAudioFile caf = (ContentAudioFile)btn.Tag;
                 if (ParentPanel.TotalDuration > x)
@@ -252,7 +256,11 @@ namespace Smideo
                     btn.Width = ParentPanel.TimeLine.PixelsPerSecond * caf.Duration;
                     x += caf.Duration;
                 }
-                else Controls.Remove(btn);
+                else
+                {
+                    Controls.Remove(btn);
+                    btn.Dispose();
+                }
             }
             // Holds the used seconds, which the drag and add checks compare against the parent's
             // total.

@@ -264,9 +264,8 @@ namespace Smideo
         public int HeaderHeight
         {
             get { return m_HeaderHeight; }
-            // Height is changed here only while the group is expanded. A collapsed group keeps its
-            // old height until RecalculateLayout runs.
-            set { m_HeaderHeight = value; if (m_bExpanded) Height = m_HeaderHeight; }
+            // The layout is rebuilt, so an expanded group keeps its items below the new header.
+            set { m_HeaderHeight = value; RecalculateLayout(); }
         }
 
         [Browsable(false), Category("Behavior"), DescriptionAttribute("Occurs when group size changed")]
@@ -330,13 +329,19 @@ namespace Smideo
         {
             // Only the first matching item is removed. The loop stops right after the removal,
             // because changing Controls while enumerating it would throw on the next step. Its
-            // event handlers are not detached here.
+            // event handlers are not detached here. The group then closes the gap and reports its
+            // new size.
             foreach (ToolboxItem tbiCurItem in Controls)
             {
                 MediaFileInfo mdCurItem = (MediaFileInfo)tbiCurItem.Tag;
                 if (mdCurItem.Equals(mf)) // Remove
                 {
                     Controls.Remove(tbiCurItem);
+                    RecalculateLayout();
+                    if (GroupSizeChanged != null)
+                    {
+                        GroupSizeChanged(this, new EventArgs());
+                    }
                     break;
                 }
             }
@@ -517,7 +522,11 @@ namespace Smideo
             Rectangle rctTextRectangle = new Rectangle(rctToggle.X + rctToggle.Width + 5, 0, rctHeader.Width - rctToggle.X - rctToggle.Width - 5, rctHeader.Height);
             StringFormat sfmTextRectangle = new StringFormat();
             sfmTextRectangle.LineAlignment = StringAlignment.Center;
-            e.Graphics.DrawString(Text, this.Font, new SolidBrush(m_HeaderForeColor), rctTextRectangle, sfmTextRectangle);
+            Brush bbrHeaderFore = new SolidBrush(m_HeaderForeColor);
+            e.Graphics.DrawString(Text, this.Font, bbrHeaderFore, rctTextRectangle, sfmTextRectangle);
+            bbrHeaderFore.Dispose();
+            penHeaderFore.Dispose();
+            sfmTextRectangle.Dispose();
             e.Graphics.FillRectangle(System.Drawing.Brushes.White, rctToggle);
             e.Graphics.DrawRectangle(System.Drawing.Pens.Black, rctToggle);
             e.Graphics.DrawLine(System.Drawing.Pens.Black, rctToggle.X + 2, rctToggle.Y + rctToggle.Height / 2, rctToggle.X + rctToggle.Width - 2, rctToggle.Y + rctToggle.Height / 2);

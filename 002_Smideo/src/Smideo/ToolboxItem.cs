@@ -19,6 +19,10 @@ namespace Smideo
 		private int m_nSubLevel;
 		private int m_nImageMargin;
 		private Toolbox m_parentToolbox;
+		/// <summary>
+		/// One caption font for all items.
+		/// </summary>
+		private static readonly Font s_Font = new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular);
 		
 		[Category("Appearance")]
 		[Description("The toolbox item image")]
@@ -151,7 +155,7 @@ namespace Smideo
 			m_SelectedForeColor = Color.Black;
 			this.ForeColor = Color.Black;
 			this.BackColor = Color.WhiteSmoke;
-			this.Font = new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Regular);
+			this.Font = s_Font;
 			m_bExpanded = false;
 			m_nSubLevel = nSubLevel;
 			m_nImageMargin = 3;
@@ -351,6 +355,7 @@ namespace Smideo
 					bText,
 					rectText,
 					stringFormat);
+				stringFormat.Dispose();
 			}
 			// The brushes are created on every paint and must be disposed here.
 			bBack.Dispose();
@@ -524,6 +529,7 @@ namespace Smideo
 					ItemPressed(this, new ToolboxEventArgs(this));
 				}
 			}
+			base.OnKeyDown(e);
 		}
 
 		/// <summary>
@@ -576,9 +582,19 @@ namespace Smideo
 		}
 		public object Clone()
 		{
-			// MemberwiseClone copies only the field values, so the clone shares the image, the
-			// parent toolbox and the event handlers.
-			return this.MemberwiseClone () as ToolboxItem;
+			// A new item with this item's settings, image, text and Tag; it gets its own window,
+			// sub items and handlers, and no parent until it is added.
+			ToolboxItem tbi = new ToolboxItem(m_parentToolbox, m_nSubLevel);
+			tbi.Image = m_Image;
+			tbi.Text = Text;
+			tbi.Tag = Tag;
+			tbi.OverBackColor = m_OverBackColor;
+			tbi.OverForeColor = m_OverForeColor;
+			tbi.SelectedBackColor = m_SelectedBackColor;
+			tbi.SelectedForeColor = m_SelectedForeColor;
+			tbi.CollapsedItemHeight = m_nCollapsedItemHeight;
+			tbi.Size = Size;
+			return tbi;
 		}
 	}
 

@@ -31,7 +31,7 @@ namespace Smideo.Forms
             }
 
             // Level 1 is a category. It can be deleted only when it has no child files. A category
-            // tagged with a folder path also deletes that folder from disk.
+            // tagged with a folder path also deletes that folder from disk, when it is empty.
             if (n.Level == 1)
             {
                 // this node refers to a folder.
@@ -47,7 +47,14 @@ namespace Smideo.Forms
                         DirectoryInfo di = new DirectoryInfo((string)n.Tag);
                         if (di.Exists)
                         {
-                            di.Delete(true);
+                            // The folder may hold files that the tree does not show; only an
+                            // empty one is deleted.
+                            if (di.GetFileSystemInfos().Length > 0)
+                            {
+                                MessageBox.Show(Globals.Language.GetEntry("canOnlyDeleteCategoryIfNoFiles"));
+                                return;
+                            }
+                            di.Delete();
                             n.Remove();
                             return;
                         }
@@ -206,8 +213,6 @@ namespace Smideo.Forms
             catch (Exception)
             {
                 MessageBox.Show(Globals.Language.GetEntry("countopenfileorfolder"));
-                // The error is shown to the user and then rethrown.
-                throw;
             }
         }
 
@@ -911,6 +916,12 @@ namespace Smideo.Forms
                 // Now chunk file ...
                 if (mf.State == MediaFileState.LibraryPathAdded || mf.State == MediaFileState.ContentFileAdded)
                 {
+                    // Icon 6 with this state marks a file whose pieces are still being made in the
+                    // background; it is already counted.
+                    if (mf.TreeNodeReferenceChunkingPage.ImageIndex == 6)
+                    {
+                        return;
+                    }
                     // With no ContentFile, chunking runs in the background and the progress panel
                     // stays visible until AddContentVideoFileToChunkingToolbox hides it. With an
                     // existing ContentFile, the item is only shown again in the toolbox.
@@ -1014,7 +1025,25 @@ namespace Smideo.Forms
         private void CreateContentVideoFile(object args)
         {
             MediaFileInfo mf = (MediaFileInfo)args;
-            ContentVideoFile cvf = new ContentVideoFile(mf.Path, mf.ChunkSizeInSeconds);
+            ContentVideoFile cvf;
+            try
+            {
+                cvf = new ContentVideoFile(mf.Path, mf.ChunkSizeInSeconds);
+            }
+            catch (Exception ex)
+            {
+                // The error is shown on the window thread, and the undo branch of ChunkMediaFile
+                // takes back the icons and the count of the chunk request.
+                me.Invoke(new MethodInvoker(delegate
+                {
+                    panelProgress.Visible = false;
+                    MessageBox.Show(Globals.Language.GetEntry("countopenfileorfolder") + " " + ex.Message, Resources.strAppName,
+                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    mf.State = MediaFileState.ContentFileAddedAndChunked;
+                    ChunkMediaFile(mf, mf.ChunkSizeInSeconds);
+                }));
+                return;
+            }
             // ContentFile and State are set before the toolbox item is built, because
             // AddContentVideoFileToChunkingToolbox reads mf.ContentFile and casts it back to
             // ContentVideoFile.

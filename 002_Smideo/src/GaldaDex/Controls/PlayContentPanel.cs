@@ -79,11 +79,16 @@ namespace GaldaDex.Controls
                 // Returns early on the same value, so reassigning the current selection raises no
                 // selection-changed event.
                 if (m_selectedItem == value) return;
-                if (m_selectedItem != null) m_selectedItem.BackColor = m_ItemBackColor;
+                if (m_selectedItem != null)
+                {
+                    m_selectedItem.BackColor = m_ItemBackColor;
+                    m_selectedItem.FlatAppearance.MouseOverBackColor = m_ItemOverBackColor;
+                }
                 m_selectedItem = value;
                 if (m_selectedItem != null)
                 {
                     m_selectedItem.BackColor = m_SelectedItemBackColor;
+                    m_selectedItem.FlatAppearance.MouseOverBackColor = m_SelectedItemBackColor;
                     // Focusing the button also raises Item_GotFocus, but that handler returns at
                     // once because m_selectedItem already holds this button.
                     m_selectedItem.Focus();
@@ -253,9 +258,9 @@ namespace GaldaDex.Controls
         {
             Button btn = CreateItem(strText, imgImage);
             Controls.Add(btn);
-            // The list-changed event fires only when bSelect is true, so adding with bSelect false
-            // raises nothing.
-            if (bSelect && m_ItemListChangedEvent != null)
+            // Focusing the item selects it (Item_GotFocus).
+            if (bSelect) btn.Focus();
+            if (m_ItemListChangedEvent != null)
                 m_ItemListChangedEvent(this, new EventArgs());
             return btn;
         }
@@ -272,12 +277,9 @@ namespace GaldaDex.Controls
             // the flow order.
             Controls.Add(btn);
             Controls.SetChildIndex(btn, childIndex);
-            if (bSelect)
-            {
-                btn.Focus();
-                if (m_ItemListChangedEvent != null)
-                    m_ItemListChangedEvent(this, new EventArgs());
-            }
+            if (bSelect) btn.Focus();
+            if (m_ItemListChangedEvent != null)
+                m_ItemListChangedEvent(this, new EventArgs());
             return btn;
         }
 
@@ -295,11 +297,10 @@ namespace GaldaDex.Controls
                 // When the last item was removed, step back to the new last item; on an empty list
                 // this gives -1 and nothing is selected.
                 if (nIndex == Controls.Count) nIndex--;
-                // The setter already raises selection-changed, so listeners can get that event
-                // twice here.
+                // The setter raises selection-changed itself; only an emptied list raises it here.
                 if (nIndex >= 0) SelectedItem = (Button)Controls[nIndex];
                 // invoke item selection changed event
-                if (m_ItemSelectionChangedEvent != null)
+                else if (m_ItemSelectionChangedEvent != null)
                     m_ItemSelectionChangedEvent(this, new PlayContentPanelEventArgs(SelectedItem));
             }
             // invoke list changed event
@@ -380,9 +381,7 @@ namespace GaldaDex.Controls
             {
                 Button btn = (Button)Controls[i];
                 rc = new Rectangle(btn.Location, btn.Size);
-                // This compares Y with Top plus Width, not Height, so it works as a vertical test
-                // only while items are about as tall as they are wide.
-                if (pt.X < rc.Left + rc.Width / 2 && pt.Y < rc.Top + rc.Width ||
+                if (pt.X < rc.Left + rc.Width / 2 && pt.Y < rc.Top + rc.Height ||
                   pt.Y < rc.Top) break;
                 ret = btn;
             }
@@ -405,8 +404,6 @@ namespace GaldaDex.Controls
                 m_selectedItem.FlatAppearance.MouseOverBackColor = m_ItemOverBackColor;
             }
             btn.BackColor = m_SelectedItemBackColor;
-            // SelectedItem and ItemBackColor do not reset MouseOverBackColor; only this handler
-            // does.
             btn.FlatAppearance.MouseOverBackColor = m_SelectedItemBackColor;
             m_selectedItem = btn;
             // invoke event

@@ -39,6 +39,7 @@ namespace GaldaDex.Controls
 
         public TitleGroupBox()
         {
+            InitializeComponent();
         }
 
         private void Localize()
@@ -52,6 +53,8 @@ namespace GaldaDex.Controls
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            // Raises Paint, whose handler sets the caption colours and text before they are drawn.
+            base.OnPaint(e);
             // Shrunk by one pixel so the right and bottom edges of the pen stay inside the client
             // area.
             Rectangle rc = new Rectangle(new Point(0,0), Size);
@@ -102,7 +105,12 @@ namespace GaldaDex.Controls
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
-            e.Graphics.DrawString(Text, Font, new SolidBrush(m_clrCaptionForeColor), rcInner, format);
+            SolidBrush brush = new SolidBrush(m_clrCaptionForeColor);
+            e.Graphics.DrawString(Text, Font, brush, rcInner, format);
+            brush.Dispose();
+            format.Dispose();
+            lgb.Dispose();
+            path.Dispose();
         }
 
         private void InitializeComponent()
@@ -118,8 +126,7 @@ namespace GaldaDex.Controls
 
         private void TitleGroupBox_Paint(object sender, PaintEventArgs e)
         {
-            // This runs once. Until then the caption colours are still default Color values, so
-            // the first OnPaint that comes before this handler draws with them.
+            // This runs once, from the first OnPaint, before the caption is drawn.
             if (!initialized)
             {
                 CaptionBackColor = SystemColors.ControlDark;

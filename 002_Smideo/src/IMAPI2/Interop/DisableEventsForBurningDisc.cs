@@ -328,17 +328,12 @@ namespace IMAPI2.Interop
     sealed class DiscFormat2Data_EventsProvider : DiscFormat2Data_Events, IDisposable 
     { 
         private System.Collections.Hashtable m_aEventSinkHelpers; 
-        /// <summary>
-        /// Static, so every provider instance shares one connection point.
-        /// </summary>
-        private static IConnectionPoint m_ConnectionPoint; 
+        private IConnectionPoint m_ConnectionPoint; 
 
         public DiscFormat2Data_EventsProvider(Object pointContainer) 
         { 
             lock(this) 
             { 
-                // The shared connection point and the sink table are set up here only while the
-                // connection point is still null.
                 if (m_ConnectionPoint == null) 
                 { 
                     m_aEventSinkHelpers = new System.Collections.Hashtable();
@@ -354,8 +349,7 @@ namespace IMAPI2.Interop
         } 
 
         /// <summary>
-        /// Same add and remove rules as the other providers, but through the shared connection
-        /// point.
+        /// Same add and remove rules as the other providers.
         /// </summary>
         public event DiscFormat2Data_EventsHandler Update 
         {
@@ -417,7 +411,6 @@ namespace IMAPI2.Interop
                     }
 
                     m_aEventSinkHelpers.Clear(); 
-                    // Releases the shared connection point, which every instance uses.
                     Marshal.ReleaseComObject(m_ConnectionPoint); 
                 } 
                 catch(System.Threading.SynchronizationLockException) 

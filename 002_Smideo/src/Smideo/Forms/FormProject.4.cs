@@ -960,7 +960,7 @@ namespace Smideo.Forms
             }
             catch (UnauthorizedAccessException)
             {
-                if (dlg != null && dlg.m_bCancel == false)
+                if (dlg == null || dlg.m_bCancel == false)
                 {
                     MessageBox.Show(lockmsg, Resources.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -969,7 +969,7 @@ namespace Smideo.Forms
             }
             catch (Exception ex)
             {
-                if (dlg != null && dlg.m_bCancel == false)
+                if (dlg == null || dlg.m_bCancel == false)
                 {
                     MessageBox.Show(Globals.Language.GetEntry("Error0021") + " " + ex.Message + " " + ex.StackTrace, Resources.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     try

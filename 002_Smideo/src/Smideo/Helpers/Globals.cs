@@ -269,15 +269,16 @@ namespace Smideo.Helpers
             }
 
             //check for single tag <tag />
-            int iPosEndSingleTag = html.IndexOf("/>");
+            int iPosEndSingleTag = html.IndexOf("/>", iPos1);
 
             if (iPosEndSingleTag == iPos2 - 1)
             {
                 if (getOnlyContentOfTag)
                 {
-                    return html.Substring(iPos1 + 1 + tagName.Length, nTagLenght);
+                    int nStart = iPos1 + 1 + tagName.Length;
+                    return html.Substring(nStart, iPosEndSingleTag - nStart);
                 }
-                return html.Substring(iPos1, nTagLenght + 1);
+                return html.Substring(iPos1, nTagLenght);
             }
 
             int iPos3 = html.IndexOf("</" + tagName + ">", nTagLenght - 1);
@@ -308,7 +309,7 @@ namespace Smideo.Helpers
             int nAdvanceChars = attributeName.Length + 1;
 
             //not found
-            if (nPosSrc <= 0)
+            if (nPosSrc < 0)
             {
                 nPosSrc = imgTagContent.IndexOf(attributeName + " =");
 
@@ -316,7 +317,7 @@ namespace Smideo.Helpers
             }
 
 
-            if (nPosSrc <= 0)
+            if (nPosSrc < 0)
             {
                 return string.Empty;
             }

@@ -161,10 +161,10 @@ namespace Smideo.Project
 				string strFileEntryName = strName;
 				// A path under the project folder is stored with the "*Project path*" placeholder
 				// so the project can be moved. Replace swaps every occurrence of the folder text,
-				// not only a leading one.
-				if (strFileEntryName.Contains(Path.GetDirectoryName(strFileName)))
+				// separator included, not only a leading one.
+				if (strFileEntryName.Contains(Path.GetDirectoryName(strFileName) + Path.DirectorySeparatorChar))
 				{
-					strFileEntryName = strFileEntryName.Replace(Path.GetDirectoryName(strFileName), "*Project path*");
+					strFileEntryName = strFileEntryName.Replace(Path.GetDirectoryName(strFileName) + Path.DirectorySeparatorChar, "*Project path*" + Path.DirectorySeparatorChar);
 				}
 
 				XmlElement fileElem = xmlDoc.CreateElement("FileEntry");
@@ -447,9 +447,9 @@ namespace Smideo.Project
 
 					filename = tmpContentFile.FileName;
 					// check whether the filename is subpath of the project file
-					if (filename.Contains(Path.GetDirectoryName(strFileName)))
+					if (filename.Contains(Path.GetDirectoryName(strFileName) + Path.DirectorySeparatorChar))
 					{
-						filename = filename.Replace(Path.GetDirectoryName(strFileName), "*Project path*");
+						filename = filename.Replace(Path.GetDirectoryName(strFileName) + Path.DirectorySeparatorChar, "*Project path*" + Path.DirectorySeparatorChar);
 					}
 
 				}
@@ -867,9 +867,9 @@ namespace Smideo.Project
 				crc16 = CRC16Small.GetCRC16Small(crc16, tmpContentFile.Type);
 
 				string filename = tmpContentFile.FileName;
-				if (filename.Contains(Path.GetDirectoryName(strFileName)))
+				if (filename.Contains(Path.GetDirectoryName(strFileName) + Path.DirectorySeparatorChar))
 				{
-					filename = filename.Replace(Path.GetDirectoryName(strFileName), "*Project path*");
+					filename = filename.Replace(Path.GetDirectoryName(strFileName) + Path.DirectorySeparatorChar, "*Project path*" + Path.DirectorySeparatorChar);
 				}
 				xmlElementContentEntry.SetAttribute("File", filename);
 				crc16 = CRC16Small.GetCRC16Small(crc16, filename);

@@ -51,12 +51,12 @@ namespace Smideo.Project
 
                 // A media path under the project folder is stored with the "*Project path*" token
                 // in place of that folder, so the project and its media can be moved together.
-                // This is a plain substring match, so it also hits a folder whose name only begins
-                // with the project folder's name.
-                if (sFileName.Contains(System.IO.Path.GetDirectoryName(strFileName)))
+                // The separator is part of the match, so a folder whose name only begins with the
+                // project folder's name is kept as it is.
+                if (sFileName.Contains(System.IO.Path.GetDirectoryName(strFileName) + System.IO.Path.DirectorySeparatorChar))
                 {
-                    sFileName = sFileName.Replace(System.IO.Path.GetDirectoryName(strFileName),
-                        "*Project path*");
+                    sFileName = sFileName.Replace(System.IO.Path.GetDirectoryName(strFileName) + System.IO.Path.DirectorySeparatorChar,
+                        "*Project path*" + System.IO.Path.DirectorySeparatorChar);
                 }
 
                 xmlContFile.SetAttribute("File", sFileName);
@@ -131,12 +131,15 @@ namespace Smideo.Project
                         System.IO.Path.GetDirectoryName(strFileName));
                 }
 
-                // A missing media file ends the whole load here, not just this entry. Later
-                // entries are dropped and their values never reach crc16, so the caller's checksum
-                // will differ from the saved one.
+                // A missing media file drops only this entry. Its other values still go into
+                // crc16, in the order Save wrote and hashed them.
                 if (!System.IO.File.Exists(strMediaFile))
                 {
-                    return;
+                    for (int i = 1; i < xmlNode.Attributes.Count; i++)
+                    {
+                        crc16 = Helpers.CRC16Small.GetCRC16Small(crc16, xmlNode.Attributes[i].Value);
+                    }
+                    continue;
                 }
 
                 // This reads the file's length at once, and the constructor resets its fade
