@@ -263,6 +263,94 @@ namespace SmideoTests
         }
 
         /// <summary>
+        /// Closing while a conversion runs only asks to wait: the changed new project is neither
+        /// offered for saving nor removed.
+        /// </summary>
+        [Test]
+        public void CloseDuringConversionKeepsProject()
+        {
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                FieldInfo converterLock = typeof(FormProject).GetField("converterLock", BindingFlags.Instance | BindingFlags.NonPublic);
+                try
+                {
+                    PressTextTemplate(form);
+                    converterLock.SetValue(form, 1);
+                    form.Close();
+                    Assert.IsFalse(form.IsDisposed);
+                    CollectionAssert.AreEqual(new[] { Globals.Language.GetEntry("plsWaitForConverter") }, boxes.Texts);
+                    Assert.IsTrue(Directory.Exists(Path.GetDirectoryName((string)Field(form, "m_strProjectFile"))));
+                }
+                finally
+                {
+                    converterLock.SetValue(form, 0);
+                    CloseNewProject(form);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Yes to "save changes?" with a project that cannot be saved (its folder is gone) shows the
+        /// error and keeps the wizard open; once it can be saved, it closes.
+        /// </summary>
+        [Test]
+        public void ProjectThatCannotBeSavedKeepsWizardOpen()
+        {
+            using (ModalHandler boxes = ModalHandler.MessageBoxes("Yes"))
+            {
+                FormProject form = ShowNewProject();
+                string strProjectFolder = Path.GetDirectoryName((string)Field(form, "m_strProjectFile"));
+                try
+                {
+                    PressTextTemplate(form);
+                    Directory.Delete(strProjectFolder, true);
+                    form.Close();
+                    Assert.IsFalse(form.IsDisposed);
+                    Assert.AreEqual(2, boxes.Texts.Count);
+                    Assert.AreEqual(Globals.Language.GetEntry("SaveProjectChanges"), boxes.Texts[0]);
+                }
+                finally
+                {
+                    Directory.CreateDirectory(strProjectFolder);
+                    CloseNewProject(form);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A ticked library picture that cannot be read: the sequence page reports it, and the
+        /// wizard's pages are unlocked again.
+        /// </summary>
+        [Test]
+        public void UnreadablePictureLeavesWizardUsable()
+        {
+            string strCategory = Globals.AppSettings.UserPicturesLibraryPath + @"\Broken test";
+            Directory.CreateDirectory(strCategory);
+            File.WriteAllText((strCategory + @"\broken.jpg").Replace('\\', '/'), "this is not a picture");
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    ((Button)Field(form, "commandLink1")).PerformClick();
+                    TreeView library = (TreeView)Field(form, "tvContentLibrary");
+                    library.Nodes["Picture"].Nodes["PictureBroken test"].Nodes[0].ImageIndex = 6;
+                    Wizard(form).SelectedPage = (BaseWizardPage)Field(form, "wizardPageVideoSequence");
+                    Assert.AreEqual(1, boxes.Texts.Count);
+                    StringAssert.StartsWith(Globals.Language.GetEntry("Error0020"), boxes.Texts[0]);
+                    BaseWizardPage page = (BaseWizardPage)Field(form, "wizardPageContentLibrary");
+                    Assert.IsTrue(page.AllowNext && page.Controls.Cast<Control>().All(c => c.Enabled), "the wizard stays locked");
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                    Directory.Delete(strCategory, true);
+                }
+            }
+        }
+
+        /// <summary>
         /// LoadProject closes the wizard from its Load handler, after the error box of the
         /// loading thread.
         /// </summary>
@@ -561,17 +649,18 @@ namespace SmideoTests
             }
 
             /// <summary>
-            /// Answers every message box with No where it offers No (so a changed new project is
-            /// closed without saving), otherwise with its first button, and notes its text.
+            /// Answers every message box with the given answer where it offers it (by default No,
+            /// so a changed new project is closed without saving), otherwise with its first button,
+            /// and notes its text.
             /// </summary>
-            public static ModalHandler MessageBoxes()
+            public static ModalHandler MessageBoxes(string answer = "No")
             {
                 ModalHandler handler = null;
                 handler = new ModalHandler(f => f.GetType().DeclaringType == typeof(MessageBox), delegate(Form box)
                 {
                     handler.Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
                     List<Button> buttons = box.Controls.OfType<Button>().ToList();
-                    (buttons.FirstOrDefault(b => b.Text.Replace("&", "") == "No") ?? buttons[0]).PerformClick();
+                    (buttons.FirstOrDefault(b => b.Text.Replace("&", "") == answer) ?? buttons[0]).PerformClick();
                 });
                 return handler;
             }

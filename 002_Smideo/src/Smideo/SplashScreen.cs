@@ -155,10 +155,18 @@ namespace Smideo
 			{
 				return;
 			}
-			frmSplash.wantsToClose = true; 
-			    // demand to activate the fade out behaviour
-			frmSplash.timerOpacity.Enabled = true; 
-			    // i don't know why but this timer has to be enabled here...
+			// The form and its timer belong to the splash thread, so the request runs there.
+			MethodInvoker close = delegate
+			{
+				frmSplash.wantsToClose = true; 
+				    // demand to activate the fade out behaviour
+				frmSplash.timerOpacity.Enabled = true; 
+				    // i don't know why but this timer has to be enabled here...
+			};
+			if (frmSplash.InvokeRequired)
+				frmSplash.Invoke(close);
+			else
+				close();
 		}
 
 		/// <summary>
@@ -172,13 +180,20 @@ namespace Smideo
 			{
 				return;
 			}
-			frmSplash.wantsToClose = true;
-			// With isClosing set, the tick handler no longer waits for 0.99. It lowers opacity
-			// from its current value and closes the form at 0.02 or below.
-			frmSplash.isClosing = true; 
-			    // force form to close without fade out
-			frmSplash.timerOpacity.Enabled = true; 
-			    // i don't know why but this timer has to be enabled here...
+			MethodInvoker close = delegate
+			{
+				frmSplash.wantsToClose = true;
+				// With isClosing set, the tick handler no longer waits for 0.99. It lowers opacity
+				// from its current value and closes the form at 0.02 or below.
+				frmSplash.isClosing = true; 
+				    // force form to close without fade out
+				frmSplash.timerOpacity.Enabled = true; 
+				    // i don't know why but this timer has to be enabled here...
+			};
+			if (frmSplash.InvokeRequired)
+				frmSplash.Invoke(close);
+			else
+				close();
 		}
 
 		/// <summary>

@@ -216,10 +216,8 @@ namespace Smideo.Forms
                     btnPlayVideo_Click(btnPlayVideo, System.EventArgs.Empty);
                 }
 
-                // This compares references to the image returned by Resources.stop. The preview
-                // stops only if the button holds that exact image instance, so it depends on
-                // Resources returning the same object each time it is read.
-                if (btnPlayVideoContent.Image == Resources.stop)
+                // Tag "Play" goes with the stop image: the preview is playing.
+                if ((string)btnPlayVideoContent.Tag == "Play")
                 {
                     btnPlayVideoContent_Click(btnPlayVideoContent, System.EventArgs.Empty);
                 }
@@ -703,99 +701,106 @@ namespace Smideo.Forms
                 //The chunking page will overwrite everything to be new
                 this.m_tbgGroups[0].Controls.Clear();
                 setWorking(true);
-                #region add used videos
-                if (this.treeViewUsedVideos != null && this.treeViewUsedVideos.Nodes != null)
+                // The pages are unlocked again even when a group cannot be built.
+                try
                 {
-                    foreach (TreeNode tnode in this.treeViewUsedVideos.Nodes)
+                    #region add used videos
+                    if (this.treeViewUsedVideos != null && this.treeViewUsedVideos.Nodes != null)
                     {
-                        MediaFileInfo tinfo = ((MediaFileInfo)(tnode.Tag));
-                        if (tinfo.State == MediaFileState.ContentFileAddedAndChunked)
+                        foreach (TreeNode tnode in this.treeViewUsedVideos.Nodes)
                         {
-                            ToolboxItem toolboxVideoItem = this.CreateToolboxVideoItemFor(toolboxContent, (ContentVideoFile)tinfo.ContentFile);
-                            toolboxVideoItem.Tag = tinfo.ContentFile;
-
-                            this.m_tbgGroups[0].AddItem(toolboxVideoItem);
-
-
-                            // A video with more than 4 chunks starts collapsed, which keeps the
-                            // toolbox short. For example, a file cut into 6 pieces shows only its
-                            // parent item.
-                            if (tinfo.ChunkNumber <= 4)
+                            MediaFileInfo tinfo = ((MediaFileInfo)(tnode.Tag));
+                            if (tinfo.State == MediaFileState.ContentFileAddedAndChunked)
                             {
-                                toolboxVideoItem.Expand();
-                            }
-                            else
-                            {
-                                toolboxVideoItem.Collapse();
-                            }
+                                ToolboxItem toolboxVideoItem = this.CreateToolboxVideoItemFor(toolboxContent, (ContentVideoFile)tinfo.ContentFile);
+                                toolboxVideoItem.Tag = tinfo.ContentFile;
 
-                            this.m_tbgGroups[0].Expand();
-                            this.m_tbgGroups[0].RecalculateLayout();
-                        }
-                    }
-                }
-
-                #endregion
-                #region add used pictures
-
-                this.m_tbgGroups[1].Controls.Clear();
-                String defaultPicturesNodeName = Globals.Language.GetEntry("Options.Pictures");
-                //Foreach category
-                foreach (TreeNode category in tvContentLibrary.Nodes[MediaType.Picture.ToString()].Nodes)
-                {
-
-                    //Draws Progressbar
-                    int all = category.Nodes.Count;
-                    // current starts at 1 and only moves up while it is below all. For a category
-                    // of 5 pictures the bar shows 1 to 4 and never reaches its maximum.
-                    int current = 1;
-
-                    waitProgressBar.Minimum = 0;
-                    waitProgressBar.Maximum = all;
+                                this.m_tbgGroups[0].AddItem(toolboxVideoItem);
 
 
-                    if (all > 0)
-                    {
-                        foreach (TreeNode node in category.Nodes)
-                        {
-                            MediaFileInfo mediaFile = (MediaFileInfo)node.Tag;
-                            if (node.ImageIndex == 6)
-                            {
-                                ContentPictureFile file;
-                                // The ContentPictureFile is created once and cached on the
-                                // MediaFileInfo, so later passes reuse the same object.
-                                if (mediaFile.ContentFile == null)
+                                // A video with more than 4 chunks starts collapsed, which keeps the
+                                // toolbox short. For example, a file cut into 6 pieces shows only its
+                                // parent item.
+                                if (tinfo.ChunkNumber <= 4)
                                 {
-                                    file = new ContentPictureFile(mediaFile.Path);
-                                    mediaFile.ContentFile = file;
+                                    toolboxVideoItem.Expand();
                                 }
                                 else
                                 {
-                                    file = (ContentPictureFile)mediaFile.ContentFile;
+                                    toolboxVideoItem.Collapse();
                                 }
-                                // DoEvents keeps the window painting during long loads. It also
-                                // lets other UI events run while the groups are only half rebuilt.
-                                System.Windows.Forms.Application.DoEvents();
-                                ToolboxItem toolboxPictureItem = this.CreateToolboxPictureItemFor(this.toolboxContent, file);
-                                toolboxPictureItem.Tag = file;
-                                this.m_tbgGroups[1].AddItem(toolboxPictureItem);
 
-
+                                this.m_tbgGroups[0].Expand();
+                                this.m_tbgGroups[0].RecalculateLayout();
                             }
-
-                            if (current < all)
-                            {
-                                setWorking(current++);
-                            }
-                            System.Windows.Forms.Application.DoEvents();
-
                         }
                     }
+
+                    #endregion
+                    #region add used pictures
+
+                    this.m_tbgGroups[1].Controls.Clear();
+                    String defaultPicturesNodeName = Globals.Language.GetEntry("Options.Pictures");
+                    //Foreach category
+                    foreach (TreeNode category in tvContentLibrary.Nodes[MediaType.Picture.ToString()].Nodes)
+                    {
+
+                        //Draws Progressbar
+                        int all = category.Nodes.Count;
+                        // current starts at 1 and only moves up while it is below all. For a category
+                        // of 5 pictures the bar shows 1 to 4 and never reaches its maximum.
+                        int current = 1;
+
+                        waitProgressBar.Minimum = 0;
+                        waitProgressBar.Maximum = all;
+
+
+                        if (all > 0)
+                        {
+                            foreach (TreeNode node in category.Nodes)
+                            {
+                                MediaFileInfo mediaFile = (MediaFileInfo)node.Tag;
+                                if (node.ImageIndex == 6)
+                                {
+                                    ContentPictureFile file;
+                                    // The ContentPictureFile is created once and cached on the
+                                    // MediaFileInfo, so later passes reuse the same object.
+                                    if (mediaFile.ContentFile == null)
+                                    {
+                                        file = new ContentPictureFile(mediaFile.Path);
+                                        mediaFile.ContentFile = file;
+                                    }
+                                    else
+                                    {
+                                        file = (ContentPictureFile)mediaFile.ContentFile;
+                                    }
+                                    // DoEvents keeps the window painting during long loads. It also
+                                    // lets other UI events run while the groups are only half rebuilt.
+                                    System.Windows.Forms.Application.DoEvents();
+                                    ToolboxItem toolboxPictureItem = this.CreateToolboxPictureItemFor(this.toolboxContent, file);
+                                    toolboxPictureItem.Tag = file;
+                                    this.m_tbgGroups[1].AddItem(toolboxPictureItem);
+
+
+                                }
+
+                                if (current < all)
+                                {
+                                    setWorking(current++);
+                                }
+                                System.Windows.Forms.Application.DoEvents();
+
+                            }
+                        }
+                    }
+                    #endregion
+                    this.m_tbgGroups[1].Expand();
+                    this.m_tbgGroups[1].RecalculateLayout();
                 }
-                #endregion
-                this.m_tbgGroups[1].Expand();
-                this.m_tbgGroups[1].RecalculateLayout();
-                setWorking(false);
+                finally
+                {
+                    setWorking(false);
+                }
             }
         }
 

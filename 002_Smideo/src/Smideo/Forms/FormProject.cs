@@ -465,25 +465,21 @@ namespace Smideo.Forms
 
 		private void FormProject_FormClosing (object sender, FormClosingEventArgs e) {
 			try {
-				if (watcher != null) {
-					watcher.Dispose();
-					watcher = null;
-				}
-
 				// While a conversion is running, only user or owner closes are cancelled. Closes
 				// from Windows or the application still go ahead.
 				if (converterLock > 0) {
 					if (e.CloseReason == CloseReason.FormOwnerClosing || e.CloseReason==CloseReason.UserClosing) {
 						MessageBox.Show(Globals.Language.GetEntry("plsWaitForConverter"));
 						e.Cancel = true;
+						return;
 					}
 				}
 
 				timerPlayChunk.Stop ();
 				timerVideoContentStartChanged.Stop ();
 
-				// Playback and narration are stopped here, even when the close was cancelled
-				// above.
+				// Playback and narration are stopped here, even when the close is cancelled at the
+				// save prompt below.
 				if ((string)btnPlayAudioSequence.Tag != "Play")
 					btnPlayAudioSequence_Click (btnPlayAudioSequence, null); // If an audio is playing stop it
 
@@ -495,11 +491,17 @@ namespace Smideo.Forms
 					AudioNarration.CancelNarration();
 					}
 
-				// Both Yes and No let the form close. Cancel keeps it open.
+				// Both Yes and No let the form close. Cancel, or a save that fails, keeps it open.
 				if ((string)Tag != "init" && IsSaveRequired ()) {
 					DialogResult dr = MessageBox.Show (Globals.Language.GetEntry ("SaveProjectChanges"), Smideo.Properties.Resources.strAppName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (dr == DialogResult.Yes) {
-						SaveProject ();
+						// A project that cannot be saved keeps the window open, so nothing is lost.
+						try {
+							SaveProject ();
+						} catch (Exception ex) {
+							MessageBox.Show (ex.Message, Smideo.Properties.Resources.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+							e.Cancel = true;
+						}
 					} else if (dr == DialogResult.Cancel) {
 						e.Cancel = true;
 					} else {
@@ -510,6 +512,11 @@ namespace Smideo.Forms
 							Directory.Delete (Path.GetDirectoryName (m_strProjectFile), true);
 						}
 					}
+				}
+
+				if (!e.Cancel && watcher != null) {
+					watcher.Dispose();
+					watcher = null;
 				}
 			} catch (Exception) {
 			}
