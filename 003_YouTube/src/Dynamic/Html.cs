@@ -15,7 +15,7 @@ namespace YouTube.Dynamic {
               
         //<img src="/img/r2mobiletop16.gif" alt="" width="16" height="16" border="0" align="absmiddle">
 
-        private static Regex s_regexHtml = new Regex("[\\r|\\n|\\r\\|\\t]");
+        private static Regex s_regexHtml = new Regex("[\\r\\n\\t]");
 
         /// <summary>
         /// These static members hide the ones in HtmlSmideo with the same names, so calls made
@@ -65,7 +65,7 @@ namespace YouTube.Dynamic {
             var spaces = text.Split(',');
 
 
-            int nextFmtPos = 0;
+            int nextFmtPos = -1;
             string maxUrl = string.Empty;
 
             foreach (var space in spaces) {
@@ -105,8 +105,8 @@ namespace YouTube.Dynamic {
                 if (keyValues.ContainsKey("quality")) {
                     for (int fmtInt = 0; fmtInt < againopplist.Length; fmtInt++) {
 
-                        // Same ranking as the base class: "small" never wins, and hd1080 outranks
-                        // hd720.
+                        // Same ranking as the base class: "small" wins only when nothing better
+                        // is offered, and hd1080 outranks hd720.
                         if (keyValues["quality"] == againopplist[fmtInt] && nextFmtPos < fmtInt) {
                             nextFmtPos = fmtInt;
                             maxUrl = oriurl;

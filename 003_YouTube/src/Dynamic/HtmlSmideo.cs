@@ -13,7 +13,7 @@ namespace YouTube.Dynamic {
               
         //<img src="/img/r2mobiletop16.gif" alt="" width="16" height="16" border="0" align="absmiddle">
 
-        private static Regex s_regexHtml = new Regex("[\\r|\\n|\\r\\|\\t]");
+        private static Regex s_regexHtml = new Regex("[\\r\\n\\t]");
 
         /// <summary>
         /// Without Singleline, (.*) stops at the line end, so the capture runs to the last quote on
@@ -80,11 +80,13 @@ namespace YouTube.Dynamic {
                     }
 
                     // 9 is the length of content=". For example, content="PT3M06S" gives PT3M06S,
-                    // then 3M06, then "3" and "06", so the result is "3:06".
+                    // then 3M06, then "3" and "06", so the result is "3:06". Under a minute there
+                    // is no M part ("PT45S" gives "0:45"), and whole minutes have no seconds
+                    // ("PT3M" gives "3:00").
                     duration = duration.Substring(duration.IndexOf("content=\"") + 9);
                     duration = duration.TrimStart(new char[] { 'P', 'T', '"' }).TrimEnd(new char[] { 'S', '"' });
-                    var times = duration.Split(new char[] { 'M' });
-                    var timeSpan = new TimeSpan(0, 0, int.Parse(times[0]), int.Parse(times[1]), 0);
+                    var times = (duration.Contains("M") ? duration : "0M" + duration).Split(new char[] { 'M' });
+                    var timeSpan = new TimeSpan(0, 0, int.Parse(times[0]), int.Parse("0" + times[1]), 0);
                     // Whatever this branch sets is always replaced by the seconds branch below.
                     if (timeSpan.Minutes < 10) {
                         duration = "0" + timeSpan.Minutes;
@@ -92,21 +94,22 @@ namespace YouTube.Dynamic {
                     else {
                         duration = timeSpan.Minutes + ":" + timeSpan.Seconds;
                     }
-                    // Pads seconds only, so 3 min 6 s gives "3:06" and minutes stay unpadded.
+                    // Pads seconds only, so 3 min 6 s gives "3:06" and minutes stay unpadded. An
+                    // hour or more stays in the minutes: 75 min 6 s gives "75:06".
                     if (timeSpan.Seconds < 10) {
-                        duration = timeSpan.Minutes + ":" + "0" + timeSpan.Seconds;
+                        duration = (int)timeSpan.TotalMinutes + ":" + "0" + timeSpan.Seconds;
                     }
                     else {
-                        duration = timeSpan.Minutes + ":" + timeSpan.Seconds;
+                        duration = (int)timeSpan.TotalMinutes + ":" + timeSpan.Seconds;
                     }
                     return duration;
                 }
             }
             catch (Exception) {
+                // A duration meta that cannot be read is passed over like a missing one.
+                matches = s_regexDuration2.Matches(content);
             }
 
-            // Parse errors above are swallowed and end up here. The matches then still hold the
-            // meta tags, so this step does not run.
             if (matches.Count == 0) {
                 matches = s_regexDuration.Matches(content);
             }
@@ -214,19 +217,18 @@ namespace YouTube.Dynamic {
             var spaces = text.Split(',');
 
 
-            int nextFmtPos = 0;
+            int nextFmtPos = -1;
             string maxUrl = string.Empty;
             foreach (var space in spaces) {
                 // Entries that do not start with "url=" are ignored.
                 if (space.StartsWith("url=")) {
                     string fmtUrl = System.Uri.UnescapeDataString(space.Substring(4));
                     fmtUrl = fmtUrl.Replace("\\u0026", "&");
-                    // Throws when the entry has no &fallback_host, which the caller catches.
-                    fmtUrl = fmtUrl.Substring(0, fmtUrl.IndexOf("&fallback_host"));
+                    // Cut at &fallback_host; an entry without one is kept whole.
+                    fmtUrl = fmtUrl.Split(new string[] { "&fallback_host" }, StringSplitOptions.None)[0];
                     for (int fmtInt = 0; fmtInt < againopplist.Length; fmtInt++) {
                         // The strict < keeps the first URL of each rank. Since nextFmtPos starts
-                        // at 0, "small" never wins, and a page offering only small gives an empty
-                        // string.
+                        // below every rank, a page offering only small gives its first small URL.
                         if (fmtUrl.IndexOf(againopplist[fmtInt]) != -1 && nextFmtPos < fmtInt) {
                             nextFmtPos = fmtInt;
                             maxUrl = fmtUrl;

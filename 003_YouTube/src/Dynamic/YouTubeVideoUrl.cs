@@ -79,7 +79,7 @@ namespace YouTube.Dynamic {
                 return;
             }
             else if (format == 44) {
-                Width = (845);
+                Width = (854);
                 Height = (480);
                 return;
             }
