@@ -22,6 +22,7 @@ namespace Smideo.Forms {
 		private delegate void setTextDelegate(String text);
 
 		private YouTubeHTML m_ytDownloader;
+		private YouTubeVideo m_video;
 		private String whitespace = " ";
 		public String newfilename;
 		private FormDownloadYT me;
@@ -75,6 +76,7 @@ namespace Smideo.Forms {
 					return;
 				} else {
 					DialogResult = DialogResult.Cancel;
+					m_video.CancelDownloading();
 				}
 			}
 		}
@@ -188,10 +190,12 @@ namespace Smideo.Forms {
 				pnProgress.Visible = true;
 				// Uses the page HTML kept by the last Read in txtURL_TextChanged.
 				String url = YouTube.Dynamic.Html.GetYouTubeDownloadUrlv2(m_ytDownloader.m_strHTML);
-				// m_youtube_video_url is read right after VerifyURL is given the download address,
-				// so these two lines keep their order.
 				m_ytDownloader.VerifyURL(url);
-				YouTubeVideo vid = new YouTubeVideo(m_ytDownloader.m_youtube_video_url.Format, m_ytDownloader.m_youtube_video_url.Url);
+				// The format chosen in the list is downloaded; without one, the stream Read took
+				// from the page.
+				YouTubeVideo chosen = cmbFromats.SelectedItem as YouTubeVideo;
+				YouTubeVideo vid = (chosen!=null) ? new YouTubeVideo(chosen.Format, chosen.VideoURL) : new YouTubeVideo(m_ytDownloader.m_youtube_video_url.Format, m_ytDownloader.m_youtube_video_url.Url);
+				m_video = vid;
 
 
 				vid.DownloadProgressEvent+=new System.Net.DownloadProgressChangedEventHandler(m_ytDownloader_DownloadProgressEvent);
@@ -199,9 +203,10 @@ namespace Smideo.Forms {
 				m_strResultFile = txtTargetFolder.Text+"\\"+clearFilepath(m_ytDownloader.VideoTitle)+"."+vid.GetExtention();
 
 				int i = 1;
+				String strFirstChoice = m_strResultFile;
 				while (File.Exists(m_strResultFile)) {
 					// Если файл уже существует, то перестраиваем имя файла, чтобы нечаянно его не перезатереть
-					m_strResultFile = Path.GetDirectoryName(m_strResultFile)+"\\"+Path.GetFileNameWithoutExtension(m_strResultFile)+i.ToString()+Path.GetExtension(m_strResultFile);
+					m_strResultFile = Path.GetDirectoryName(strFirstChoice)+"\\"+Path.GetFileNameWithoutExtension(strFirstChoice)+i.ToString()+Path.GetExtension(strFirstChoice);
 					i++;
 				}
 				vid.DownloadFile(m_strResultFile);
@@ -234,6 +239,9 @@ namespace Smideo.Forms {
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e) {
+			if (m_video != null) {
+				m_video.CancelDownloading();
+			}
 			DialogResult = DialogResult.Cancel;
 			Hide();
 		}
@@ -242,8 +250,22 @@ namespace Smideo.Forms {
 			if (e.Cancelled) {
 				DialogResult = DialogResult.Cancel;
 				lbProgress.Text = String.Format(C.L.GetEntry(this.Name + ".Download.Started"));
+			} else if (e.Error != null) {
+				MessageBox.Show(Globals.Language.GetEntry("FormDownloadYT.Download.Error") + e.Error.Message,
+				Resources.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				gbURL.Visible = true;
+				btnDownload.Visible = true;
+				pnProgress.Visible = false;
 			} else {
 				lbProgress.Text = String.Format(C.L.GetEntry(this.Name + ".Download.Complete"));
+			}
+			// A stopped or failed download leaves at most part of the file; it is removed, and
+			// nothing is converted or returned.
+			if (e.Cancelled || e.Error != null) {
+				if (File.Exists(m_strResultFile)) {
+					File.Delete(m_strResultFile);
+				}
+				return;
 			}
 			if (File.Exists(m_strResultFile)) {
 				// EndsWith is case-sensitive here, so ".MP4" still goes through conversion.
@@ -304,7 +326,7 @@ namespace Smideo.Forms {
 			// Hiding first makes pnProgress.Visible report false, so FormClosing skips its
 			// confirmation prompt when Close() runs.
 			Hide();
-			DialogResult = DialogResult.OK;
+			DialogResult = errorOccurred ? DialogResult.Cancel : DialogResult.OK;
 			// After a conversion error the downloaded file is removed.
 			if(errorOccurred) {
 				if(File.Exists(m_strResultFile)) {
