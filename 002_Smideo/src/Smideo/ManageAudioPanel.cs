@@ -59,7 +59,7 @@ namespace Smideo
 				// view. For example, 30 s at 10 px/s gives 300; in a 500 px panel the strips
 				// become 496.
 				int nWidth = m_TimeLinePanel.PixelsPerSecond*m_nTotalDuration;
-				if (nWidth < this.Width)
+				if (nWidth < this.Width - 4)
 				{
 					nWidth = this.Width - 4;
 				}
@@ -296,7 +296,8 @@ namespace Smideo
 		// paint perforation marks along the edges
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			for (int i=e.ClipRectangle.Left; i< e.ClipRectangle.Right; i+=6)
+			// Marks start at a multiple of 6, so a partly repainted strip keeps the same pattern.
+			for (int i=e.ClipRectangle.Left/6*6; i< e.ClipRectangle.Right; i+=6)
 			{
 				e.Graphics.FillRectangle(SystemBrushes.Window,
 					new Rectangle(i + 2, 2, 4, 4));
@@ -341,6 +342,7 @@ namespace Smideo
 				{
 					return;
 				}
+				int nOldMarkerTime = m_nMarkerTime;
 				m_nMarkerTime = value;
 
 				// Zero hides the marker, since OnPaint draws it only when positive, so the whole
@@ -372,6 +374,8 @@ namespace Smideo
 					nLeft -= m_nPixelsPerSecond * 2;
 
 				Rectangle rc = new Rectangle(nLeft, 0, nRight - nLeft, Height);
+				// The triangle at the old time is cleared too, when it lies in another band.
+				Invalidate(new Rectangle(nOldMarkerTime * m_nPixelsPerSecond - 5, 0, 11, Height));
 				Invalidate(rc);   
 			} 
 		}
@@ -393,14 +397,17 @@ namespace Smideo
 			if(e.ClipRectangle.Width == 0)
 				return;
 
+			// One pen for the whole paint; every drawing object is released after use.
+			Pen pen = new Pen(ForeColor);
+
 		e.Graphics.DrawLine(
-			new Pen(ForeColor), 
+			pen, 
 			e.ClipRectangle.Left, 
 			0, 
 			e.ClipRectangle.Right, 
 			0);
 		e.Graphics.DrawLine(
-			new Pen(ForeColor), 
+			pen, 
 			e.ClipRectangle.Left, 
 			this.Height - 1, 
 			e.ClipRectangle.Right, 
@@ -414,8 +421,8 @@ namespace Smideo
 
 				if (nCurrentSecond % 10 != 0)
 				{
-					e.Graphics.DrawLine(new Pen(ForeColor), i, 0, i, 2);                         
-					e.Graphics.DrawLine(new Pen(ForeColor), 
+					e.Graphics.DrawLine(pen, i, 0, i, 2);                         
+					e.Graphics.DrawLine(pen, 
 						i, 
 						this.Height - 3, 
 						i, 
@@ -423,8 +430,8 @@ namespace Smideo
 				}
 				else
 				{
-					e.Graphics.DrawLine(new Pen(ForeColor), i, 0, i, 4);                         
-					e.Graphics.DrawLine(new Pen(ForeColor), 
+					e.Graphics.DrawLine(pen, i, 0, i, 4);                         
+					e.Graphics.DrawLine(pen, 
 						i, 
 						this.Height - 5, 
 						i, 
@@ -445,6 +452,7 @@ namespace Smideo
 							(float)i, 
 							5f, 
 							sf); // draw label text
+						sf.Dispose();
 					} 
 				} 
 			}
@@ -457,7 +465,9 @@ namespace Smideo
 				path.AddLine(nX, 3, nX + 5, this.Height - 7);
 				path.CloseFigure();
 				e.Graphics.FillPath(Brushes.Red, path);
+				path.Dispose();
 			}
+			pen.Dispose();
 		}
 		#endregion
 	}

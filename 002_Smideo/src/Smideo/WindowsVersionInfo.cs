@@ -111,6 +111,7 @@ namespace Smideo
 				}
 			}
 			
+			if (VersionString == "") VersionString = "Unknown Windows-Version";
 			// Bitness and revision are appended to every result, for example "Windows 7, x64bit,
 			// Revision 0".
 			VersionString += ", " + Bitness();
@@ -120,7 +121,6 @@ namespace Smideo
             {
                 VersionString += ", Service Pack: " + os.ServicePack;
             }
-			if (VersionString == "") VersionString = "Unknown Windows-Version";
 		}
 
         /// <summary>

@@ -138,6 +138,11 @@ namespace Smideo.Content
             // The stream length is truncated to whole seconds. Both the total duration and the
             // editable duration start from it.
             this.m_nTotalDuration = this.m_nDuration = (Int32)objMediaDet.StreamLength;
+            // The detector holds the file open until it is released.
+            if (System.Runtime.InteropServices.Marshal.IsComObject(objMediaDet))
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(objMediaDet);
+            }
             // Each fade defaults to 5 s, or half the length for a short clip; for example, a 7 s
             // file gets 3 s fades.
             if (this.m_nDuration / 2 < fadeDuration)

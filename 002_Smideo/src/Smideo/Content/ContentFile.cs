@@ -384,10 +384,9 @@ namespace Smideo.Content
         /// <returns>Hash code.</returns>
         public override int GetHashCode()
         {
-            // This is the reference hash, while Equals compares values. Equal objects can
-            // therefore hash differently, so these types are unreliable as keys in a hash set or
-            // dictionary.
-            return base.GetHashCode();
+            // Built from the type and the file, which Equals compares and which never change, so
+            // equal objects hash alike.
+            return (this.Type + "|" + this.FileName).GetHashCode();
         }
     }
 }

@@ -131,6 +131,11 @@ namespace Smideo.Content
                 Chunks.Add(cvc);
                 nStart += this.m_nChunkSize;
             }
+            // The detector holds the file open until it is released.
+            if (System.Runtime.InteropServices.Marshal.IsComObject(med))
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(med);
+            }
         }
 
         /// <summary>

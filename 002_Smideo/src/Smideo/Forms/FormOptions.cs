@@ -72,7 +72,7 @@ namespace Smideo.Forms
                 else
                 {
                     if (this.comboBoxLanguages.Text != Globals.Language.LanguageName)
-                        this.comboBoxLanguages.Select(this.comboBoxLanguages.FindString(Globals.Language.LanguageName), 0);
+                        this.comboBoxLanguages.SelectedIndex = this.comboBoxLanguages.FindString(Globals.Language.LanguageName);
                 }
 
                 this.buttonFreeContent.Text = Globals.Language.GetEntry("checkforfreecontent");
@@ -519,8 +519,6 @@ namespace Smideo.Forms
             catch (Exception)
             {
                 MessageBox.Show("Couldn't open file or folder - maybe renamed or moved?");
-                // After the message, the exception is rethrown and leaves the click handler.
-                throw;
             }
         }
 

@@ -180,6 +180,9 @@ namespace Smideo.Forms
             // to UserStartTime.
             if (1 == (int)axWMP.Tag)
             {
+              // The stop timer gets only what is left of the clip from the paused position.
+              var lResumedChunk = (Content.ContentVideoChunk)PlayContentPanel.SelectedItem.Tag;
+              timerPlayChunk.Interval = Math.Max(1, (int)((lResumedChunk.UserStartTime + lResumedChunk.UserLength - axWMP.Ctlcontrols.currentPosition) * 1000));
               timerPlayChunk.Start();
               axWMP.Ctlcontrols.play();
             }
@@ -669,6 +672,12 @@ namespace Smideo.Forms
       }
       #endregion Register Providers in FileSearch Service
 
+      // Files and categories that could not be listed are named, not left out silently.
+      if (exceptionErrors.Count > 0)
+      {
+        MessageBox.Show(string.Join("\r\n", exceptionErrors), Resources.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+      }
+
       lRoot.Expand();
     }
 
@@ -692,17 +701,20 @@ namespace Smideo.Forms
           btnAudioSequenceMoveRight.Enabled = manageAudioPanel.AudioLayout.Controls.IndexOf(e.Item) < manageAudioPanel.AudioLayout.Controls.Count - 1;
 
           Content.ContentAudioFile currentFile = (Content.ContentAudioFile)e.Item.Tag;
+          // Read first: lowering a Maximum clamps the old item's value and writes it into this one.
+          int nFadeInDuration = currentFile.FadeInDuration;
+          int nFadeOutDuration = currentFile.FadeOutDuration;
           gbFade.Enabled = true;
           cbFadeIn.Checked = currentFile.FadeInEnabled;
           // A fade may take at most half of the track, so fade in and fade out together never
           // exceed its length.
           udFadeInDuration.Maximum = (currentFile.Duration) / 2;
-          udFadeInDuration.Value = currentFile.FadeInDuration;
+          udFadeInDuration.Value = nFadeInDuration;
           udFadeInLevel.Value = currentFile.FadeInLevel;
 
           cbFadeOut.Checked = currentFile.FadeOutEnabled;
           udFadeOutDuration.Maximum = (currentFile.Duration) / 2;
-          udFadeOutDuration.Value = currentFile.FadeOutDuration;
+          udFadeOutDuration.Value = nFadeOutDuration;
           udFadeOutLevel.Value = currentFile.FadeOutLevel;
         }
       }

@@ -745,8 +745,8 @@ namespace Smideo.Forms
             {
                 FileInfo fi = new FileInfo(path);
                 // The extension is compared in lower case without its dot, for example "MOV"
-                // becomes "mov".
-                if (Resources.strSupportedVideoFormatsAfterConversion.Contains(fi.Extension.ToLower().TrimStart('.')))
+                // becomes "mov", with each entry of the list.
+                if (Array.IndexOf(Resources.strSupportedVideoFormatsAfterConversion.Split(';'), fi.Extension.ToLower().TrimStart('.')) >= 0)
                 {
                     FormConvert f = new FormConvert(MediaType.Video);
                     f.tobeconvertedfilepath = fi.FullName;
@@ -1070,6 +1070,10 @@ namespace Smideo.Forms
                             {
                                 errorMessage.AppendLine(Globals.Language.GetEntry("oneOfFiletypesUnsupportedOrMediaBrokenOrTooShort"));
                             }
+                        }
+                        if (errorMessage.Length > 0)
+                        {
+                            MessageBox.Show(errorMessage.ToString(), Resources.strAppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
                 }

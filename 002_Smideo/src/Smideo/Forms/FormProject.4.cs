@@ -629,6 +629,9 @@ namespace Smideo.Forms
                 }
                 treeViewUsedVideos.Nodes.Clear();
                 ResetChunkingToolbox();
+                // The list is rebuilt from the ticked videos below, so the count taken above no
+                // longer holds.
+                hasVideos = false;
 
                 String defaultVideoNodeName = Globals.Language.GetEntry("Options.Video");
                 // The video root is looked up by its localized label first, and then by the key
@@ -1069,10 +1072,8 @@ namespace Smideo.Forms
 
         #region conversion part 
         /// <summary>
-        /// The extension lists are plain strings checked with Contains. The lower-cased extension
-        /// only has to appear as a substring, so ".mp" would match as well. A file without an
-        /// extension gets an empty string, which Contains always accepts, so it opens the video
-        /// converter.
+        /// The lower-cased extension, with its dot, must be one of the entries of a list; a file
+        /// without an extension is unsupported.
         /// </summary>
         private void convertFile_Click(string filepath)
         {
@@ -1080,11 +1081,11 @@ namespace Smideo.Forms
             String supportedConversionAudio = ".wav;.mp3;.wma;.aac;.mp1;.mp2";
             FormConvert frm;
             string extension = System.IO.Path.GetExtension(filepath);
-            if (supportedConversionVideo.Contains(extension.ToLower()))
+            if (Array.IndexOf(supportedConversionVideo.Split(';'), extension.ToLower()) >= 0)
             {
                 frm = new FormConvert(MediaType.Video);
             }
-            else if (supportedConversionAudio.Contains(extension.ToLower()))
+            else if (Array.IndexOf(supportedConversionAudio.Split(';'), extension.ToLower()) >= 0)
             {
                 frm = new FormConvert(MediaType.Audio);
             }

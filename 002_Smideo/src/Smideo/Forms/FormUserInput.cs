@@ -47,6 +47,8 @@ namespace Smideo.Forms
         {
             InitializeComponent();
             LocalizeFromDesigner();
+            // The box starts empty, so OK starts disabled until something is typed or assigned.
+            txtText_TextChanged(txtText, EventArgs.Empty);
         }
 
         private void LocalizeFromDesigner()

@@ -335,6 +335,12 @@ namespace Smideo.Forms
             {
                 components.Dispose();
             }
+            // The named stop event and the generator's process handle are released with the window.
+            if (disposing)
+            {
+                m_StopGeneratorEvent.Close();
+                m_GeneratorProcess.Dispose();
+            }
             base.Dispose(disposing);
         }
 
