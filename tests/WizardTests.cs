@@ -137,6 +137,35 @@ namespace SmideoTests
         }
 
         /// <summary>
+        /// "Open folder" on a library file whose folder is gone says so, and the error goes no
+        /// further.
+        /// </summary>
+        [Test]
+        public void FolderOfMovedFileIsReported()
+        {
+            string strCategory = Globals.AppSettings.UserPicturesLibraryPath + @"\Moved test";
+            Directory.CreateDirectory(strCategory);
+            TestTools.MakeMedia((strCategory + @"\picture.jpg").Replace('\\', '/'), "-f lavfi -i testsrc=s=320x240 -frames:v 1");
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    ((Button)Field(form, "commandLink1")).PerformClick();
+                    TreeView library = (TreeView)Field(form, "tvContentLibrary");
+                    library.SelectedNode = library.Nodes["Picture"].Nodes["PictureMoved test"].Nodes[0];
+                    Directory.Delete(strCategory, true);
+                    Invoke(form, "folderButton_Click", null, EventArgs.Empty);
+                    CollectionAssert.AreEqual(new[] { Globals.Language.GetEntry("countopenfileorfolder") }, boxes.Texts);
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                }
+            }
+        }
+
+        /// <summary>
         /// A project moved to another folder keeps the track from a folder beside its own whose
         /// name begins with the project folder's name; a track whose file is gone drops only itself.
         /// </summary>
@@ -526,6 +555,38 @@ namespace SmideoTests
                 {
                     CloseNewProject(form);
                     Directory.Delete(strCategory, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A song linked in the content registry, put on the track with "Use File", is selected
+        /// there, so its fades can be set straight away.
+        /// </summary>
+        [Test]
+        public void LinkedSongPutOnTrackIsSelected()
+        {
+            string strSong = TestTools.MakeMedia(Path.Combine(m_strFolder, "linked.wav"), "-f lavfi -i sine=d=2");
+            Globals.ContentRegistry.AddExternalMediaFileLocation(new MediaFileInfo(strSong, "Linked test"));
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    PressTextTemplate(form);
+                    Wizard(form).SelectedPage = (BaseWizardPage)Field(form, "wizardPageAudioArrangement");
+                    TreeView tree = (TreeView)Field(form, "tvAudioContent");
+                    tree.SelectedNode = tree.Nodes[0].Nodes["Linked test"].Nodes[strSong];
+                    ((Button)Field(form, "commandLinkAddMusicToSmideo")).PerformClick();
+                    AudioLayoutPanel track = AudioTrack(form);
+                    Assert.AreSame(track.Controls[0], track.SelectedItem);
+                    Assert.IsTrue(((Control)Field(form, "gbFade")).Enabled);
+                    CollectionAssert.IsEmpty(boxes.Texts);
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                    Globals.ContentRegistry.Remove(strSong);
                 }
             }
         }
