@@ -1,6 +1,10 @@
 // Content packs (issue 11): the download window lists the packs of the index, and a downloaded
 // pack lands in the library folders.
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -74,6 +78,73 @@ namespace SmideoTests
                 StringAssert.StartsWith(Globals.Language.GetEntry("ContentLibraryForm.ErrorDownloading"), status.Text);
             }
             Assert.IsFalse(SmideoSettings.SettingsKeeper.GetValue("smideo.downloaded." + strUrl, false));
+        }
+
+        /// <summary>
+        /// A second download started while a pack of the first one is still coming in must not
+        /// take that pack's file: the slow pack (here from a server that holds back its second
+        /// half) is still installed.
+        /// </summary>
+        [Test]
+        public void SecondBatchLeavesRunningDownloadAlone()
+        {
+            XmlDocument index = new XmlDocument();
+            index.LoadXml(InternetTools.DownloadURL(Globals.Language.GetEntry("infoUrlForLocalizedContentInfos")));
+            XmlNodeList entries = index.GetElementsByTagName("entry");
+            byte[] pack = new WebClient().DownloadData(entries[1]["url"].InnerText);
+
+            TcpListener freePort = new TcpListener(IPAddress.Loopback, 0);
+            freePort.Start();
+            string strServer = "http://127.0.0.1:" + ((IPEndPoint)freePort.LocalEndpoint).Port + "/";
+            freePort.Stop();
+            string strSlowUrl = strServer + "slow-pack.zip";
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add(strServer);
+            server.Start();
+            ManualResetEvent release = new ManualResetEvent(false);
+            server.BeginGetContext(delegate(IAsyncResult ar)
+            {
+                HttpListenerResponse response = server.EndGetContext(ar).Response;
+                response.ContentLength64 = pack.Length;
+                response.OutputStream.Write(pack, 0, pack.Length / 2);
+                response.OutputStream.Flush();
+                release.WaitOne();
+                response.OutputStream.Write(pack, pack.Length / 2, pack.Length - pack.Length / 2);
+                response.Close();
+            }, null);
+
+            try
+            {
+                using (DownloadContentForm form = new DownloadContentForm())
+                {
+                    ListBox packs = (ListBox)TestTools.Field(form, "listBoxPacks");
+                    packs.DataSource = new List<ContentDownload>
+                    {
+                        new ContentDownload { Description = "first", DownloadUrl = entries[0]["url"].InnerText },
+                        new ContentDownload { Description = "slow", DownloadUrl = strSlowUrl },
+                        new ContentDownload { Description = "second batch", DownloadUrl = entries[1]["url"].InnerText },
+                    };
+                    MethodInfo download = typeof(DownloadContentForm).GetMethod("buttonDonwload_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                    packs.SetSelected(0, true);
+                    packs.SetSelected(1, true);
+                    download.Invoke(form, new object[] { null, null });
+                    Assert.IsTrue(TestTools.PumpUntil(() => (int)TestTools.Field(form, "i") == 1, 15000), "the first pack did not come in");
+
+                    packs.ClearSelected();
+                    packs.SetSelected(2, true);
+                    download.Invoke(form, new object[] { null, null });
+                    Assert.IsTrue(TestTools.PumpUntil(() => (int)TestTools.Field(form, "i") == 1, 15000), "the second batch did not come in");
+
+                    release.Set();
+                    Assert.IsTrue(TestTools.PumpUntil(() => (int)TestTools.Field(form, "i") == 0, 10000), "the slow pack did not come in");
+                }
+                Assert.IsTrue(SmideoSettings.SettingsKeeper.GetValue("smideo.downloaded." + strSlowUrl, false));
+            }
+            finally
+            {
+                release.Set();
+                server.Close();
+            }
         }
     }
 }

@@ -34,6 +34,8 @@ namespace Smideo
 		
 		int i = 0;
 		
+		static int fileNumber = 0;
+		
 		volatile int increment;
 		
 		string downloadeddescription = "smideo.downloaded.";
@@ -248,7 +250,8 @@ namespace Smideo
 						AddToProgessBar(increment);
 						
 						string urlToLoad = ((ContentDownload)itemobject).DownloadUrl;
-						string dloadedfile = Smideo.Helpers.Globals.AppSettings.ProjectsPath + "\\content" + (i++) + ".zip";
+						string dloadedfile = Smideo.Helpers.Globals.AppSettings.ProjectsPath + "\\content" + (fileNumber++) + ".zip";
+						i++;
 						
 						taskDownloadAndUnpack(urlToLoad, dloadedfile);
 					}					
