@@ -132,6 +132,7 @@ namespace Smideo
 		
 		private void checkForOnlineContent(string xmlstring)
 		{
+			XmlDocument xdoc = new XmlDocument();
 			xdoc.XmlResolver = null;
 			xdoc.LoadXml(xmlstring);
 
@@ -191,11 +192,10 @@ namespace Smideo
 					}
 				}
 			}
-			bindingSourceDownloads.DataSource = urls;
-			
 			//UI thread einlesen
 			this.Invoke((ThreadStart)delegate
 			            {
+			            	this.bindingSourceDownloads.DataSource = urls;
 			            	this.listBoxPacks.DataSource = bindingSourceDownloads;
 							this.listBoxPacks.DisplayMember = "Description";
 							this.listBoxPacks.Refresh();
