@@ -517,6 +517,7 @@ namespace Smideo
 							{
 							   	SetStatus(ex.Message+" "+dloadedfile);
 							}
+							return;
 						}
 						
 						
