@@ -1,12 +1,14 @@
 // Runs the program's own start set-up once before the tests of this namespace (Globals.AppSettings
 // can be set only once per process), and holds the small tools the tests share: a temporary
-// folder, media made with ffmpeg, ffprobe, private fields and a message pump.
+// folder, media made with ffmpeg, ffprobe, private fields, a message pump and the answering of
+// message boxes.
 // (The set-up fixture sits in a namespace: one outside any namespace breaks the result report of
 // NUnit 3.7.1 under the 3.16 console runner.)
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -99,6 +101,66 @@ namespace SmideoTests
                 process.WaitForExit();
                 return strOutput + error.Result;
             }
+        }
+    }
+
+    /// <summary>
+    /// While it lives, a timer on the test's thread (it ticks in the program's modal loops too)
+    /// hands each open window that matches, once, to an action run on that window's own thread.
+    /// </summary>
+    internal sealed class ModalHandler : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer();
+        private readonly HashSet<Form> m_handled = new HashSet<Form>();
+        private readonly Func<Form, bool> m_match;
+        private readonly Action<Form> m_handle;
+
+        /// <summary>
+        /// The texts of the message boxes answered, in order.
+        /// </summary>
+        public readonly List<string> Texts = new List<string>();
+
+        public ModalHandler(Func<Form, bool> match, Action<Form> handle)
+        {
+            m_match = match;
+            m_handle = handle;
+            m_timer.Interval = 100;
+            m_timer.Tick += delegate { HandleOpenWindows(); };
+            m_timer.Start();
+        }
+
+        /// <summary>
+        /// Answers every message box with the given answer where it offers it (by default No,
+        /// so a changed new project is closed without saving), otherwise with its first button,
+        /// and notes its text.
+        /// </summary>
+        public static ModalHandler MessageBoxes(string answer = "No")
+        {
+            ModalHandler handler = null;
+            handler = new ModalHandler(f => f.GetType().DeclaringType == typeof(MessageBox), delegate(Form box)
+            {
+                handler.Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                List<Button> buttons = box.Controls.OfType<Button>().ToList();
+                (buttons.FirstOrDefault(b => b.Text.Replace("&", "") == answer) ?? buttons[0]).PerformClick();
+            });
+            return handler;
+        }
+
+        private void HandleOpenWindows()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!m_handled.Contains(form) && form.Visible && m_match(form))
+                {
+                    m_handled.Add(form);
+                    form.BeginInvoke(new MethodInvoker(delegate { m_handle(form); }));
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            m_timer.Dispose();
         }
     }
 }

@@ -163,53 +163,5 @@ namespace SmideoTests
         {
             owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
         }
-
-        /// <summary>
-        /// While it lives, a timer on the test's thread (it ticks in the program's modal loops too)
-        /// answers each open message box with its first button and notes its text.
-        /// </summary>
-        private sealed class ModalHandler : IDisposable
-        {
-            private readonly Timer m_timer = new Timer();
-            private readonly HashSet<Form> m_handled = new HashSet<Form>();
-
-            /// <summary>
-            /// The texts of the message boxes answered, in order.
-            /// </summary>
-            public readonly List<string> Texts = new List<string>();
-
-            public static ModalHandler MessageBoxes()
-            {
-                return new ModalHandler();
-            }
-
-            private ModalHandler()
-            {
-                m_timer.Interval = 100;
-                m_timer.Tick += delegate { HandleOpenWindows(); };
-                m_timer.Start();
-            }
-
-            private void HandleOpenWindows()
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!m_handled.Contains(box) && box.Visible && box.GetType().DeclaringType == typeof(MessageBox))
-                    {
-                        m_handled.Add(box);
-                        box.BeginInvoke(new MethodInvoker(delegate
-                        {
-                            Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                            box.Controls.OfType<Button>().First().PerformClick();
-                        }));
-                    }
-                }
-            }
-
-            public void Dispose()
-            {
-                m_timer.Dispose();
-            }
-        }
     }
 }
