@@ -50,10 +50,8 @@ namespace GrabberLib {
         /// unconnected.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             Guid tmpGuid = new Guid(new byte[] {0xdf,0x36,0x9c,0xb4,0x66,0xd4,0x76,0x46,0x83,0x2d,0xa6,0x10,0xcd,0xa9,0x87,0xac});
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = tempConnectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         private void AddFireStop(_IFadeEffectAXEvents_FireStopEventHandler eventHandler) {
@@ -127,7 +125,7 @@ namespace GrabberLib {
             }
         }
         /// <summary>
-        /// Same rules as remove_FireStop, matching on the FireNext delegate.
+        /// Same rules as RemoveFireStop, matching on the FireNext delegate.
         /// </summary>
         private void RemoveFireNext(_IFadeEffectAXEvents_FireNextEventHandler eventHandler) {
             System.Threading.Monitor.Enter(this);
@@ -153,12 +151,12 @@ namespace GrabberLib {
                 System.Threading.Monitor.Exit(this);
             }
         }
+        public event _IFadeEffectAXEvents_FireStopEventHandler FireStop { add { AddFireStop(value); } remove { RemoveFireStop(value); } }
+        public event _IFadeEffectAXEvents_FireNextEventHandler FireNext { add { AddFireNext(value); } remove { RemoveFireNext(value); } }
         /// <summary>
         /// The cast is a QueryInterface; an object without IConnectionPointContainer throws
         /// InvalidCastException here.
         /// </summary>
-        public event _IFadeEffectAXEvents_FireStopEventHandler FireStop { add { AddFireStop(value); } remove { RemoveFireStop(value); } }
-        public event _IFadeEffectAXEvents_FireNextEventHandler FireNext { add { AddFireNext(value); } remove { RemoveFireNext(value); } }
         public _IFadeEffectAXEvents_EventProvider(object connectionPointContainer) {
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer;
         }
