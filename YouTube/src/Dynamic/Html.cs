@@ -7,8 +7,8 @@ using System.Web;
 
 namespace YouTube.Dynamic {
     /// <summary>
-    // HtmlParser help classes
-    // </summary>
+    /// HtmlParser help classes
+    /// </summary>
     public class Html : HtmlSmideo {
 
         // "fmt_url_map": "37/2302800/9/0/115/44/2/61/0,38/5750080/9/0/115,35/1491320/9/0/115/ALj1K8Z_9rYRqCtsbSYXOwVPvUp8oeIWTg,34/828480/9/0/115,18/476880/9/0/115/ALj1K8aR_YdL4Ic0wOqKesAY9c0YfGhC,22/2340520/9/0/115/44/2/61/0,5/68976/7/0/0/0/0,17/17787/3/0/0/0/0"
@@ -57,26 +57,26 @@ namespace YouTube.Dynamic {
         }
 
         public static string GetYouTubeDownloadUrlv2(string html) {
-            string[] againopplist = { "small", "medium", "large", "hd1080", "hd720", "hd1080" };
+            string[] qualityRanks = { "small", "medium", "large", "hd1080", "hd720", "hd1080" };
             var opener = "\"url_encoded_fmt_stream_map\": \"";
             var opos = html.IndexOf(opener);
             var pos = html.IndexOf('"', opos + opener.Length);
             var text = html.Substring(opos + opener.Length, pos - (opos + opener.Length));
-            var spaces = text.Split(',');
+            var streams = text.Split(',');
 
 
-            int nextFmtPos = -1;
+            int maxFmtPos = -1;
             string maxUrl = string.Empty;
 
-            foreach (var space in spaces) {
-                var oh = space.Replace("\\u0026", "&");
-                var sar = oh.Split('&');
+            foreach (var stream in streams) {
+                var entry = stream.Replace("\\u0026", "&");
+                var pairs = entry.Split('&');
                 Dictionary<string, string> keyValues = new Dictionary<string, string>();
-                foreach (var sas in sar) {
-                    var conder = sas.Split('=');
+                foreach (var pairText in pairs) {
+                    var nameValue = pairText.Split('=');
                     // Only the text before a second '=' is kept. A pair without '=' throws, and a
                     // repeated key keeps its last value.
-                    keyValues[conder[0]] = conder[1];
+                    keyValues[nameValue[0]] = nameValue[1];
                 }
 
                 string oriurl = System.Uri.UnescapeDataString(keyValues["url"]);
@@ -84,12 +84,12 @@ namespace YouTube.Dynamic {
                 // The URL's own query is merged into the same dictionary, so its keys override the
                 // outer pairs of the same name.
                 int urlPos = oriurl.IndexOf('?') + 1;
-                var life = oriurl.Substring(urlPos);
+                var query = oriurl.Substring(urlPos);
                 oriurl = oriurl.Substring(0, urlPos);
-                var parts = life.Split('&');
+                var parts = query.Split('&');
                 foreach (var part in parts) {
-                    var itema = part.Split('=');
-                    keyValues[itema[0]] = itema[1];
+                    var nameValue = part.Split('=');
+                    keyValues[nameValue[0]] = nameValue[1];
                 }
 
                 foreach (var pair in keyValues) {
@@ -103,12 +103,12 @@ namespace YouTube.Dynamic {
                 // An entry without sig throws here, as does one without url above.
                 oriurl += string.Format("signature={0}", keyValues["sig"]);
                 if (keyValues.ContainsKey("quality")) {
-                    for (int fmtInt = 0; fmtInt < againopplist.Length; fmtInt++) {
+                    for (int fmtInt = 0; fmtInt < qualityRanks.Length; fmtInt++) {
 
                         // Same ranking as the base class: "small" wins only when nothing better
                         // is offered, and hd1080 outranks hd720.
-                        if (keyValues["quality"] == againopplist[fmtInt] && nextFmtPos < fmtInt) {
-                            nextFmtPos = fmtInt;
+                        if (keyValues["quality"] == qualityRanks[fmtInt] && maxFmtPos < fmtInt) {
+                            maxFmtPos = fmtInt;
                             maxUrl = oriurl;
                         }
                     }
@@ -142,11 +142,11 @@ namespace YouTube.Dynamic {
                 // otherwise the last piece.
                 for (int i = 1; i < allurls.Length; i++) {
                     if (allurls[i].Contains("ratebypass")) {
-                        link = allurls[i].ToString();
+                        link = allurls[i];
                     }
                 }
                 if (link == string.Empty) {
-                    link = allurls[allurls.Length - 1].ToString();
+                    link = allurls[allurls.Length - 1];
                 }
             }
             return link.Replace(@"\/", "/");

@@ -137,29 +137,29 @@ namespace YouTube.Dynamic {
         /// is absent or at index 0.
         /// </summary>
         public static YouTubeVideoUrl GetFormattedUrlFromVideoUrl(string videourl, string originalUrl = null) {
-            int urlType = videourl.IndexOf("itag");
-            if (urlType <= 0) {
+            int itagPos = videourl.IndexOf("itag");
+            if (itagPos <= 0) {
                 return null;
             }
             // Throws if fewer than two characters follow "itag=".
-            string srs = videourl.Substring(urlType + "itag".Length + 1, 2);
-            int inttext = 0;
-            srs = srs.TrimEnd('&');
-            if (Int32.TryParse(srs, out inttext)) {
+            string itagText = videourl.Substring(itagPos + "itag".Length + 1, 2);
+            int itag = 0;
+            itagText = itagText.TrimEnd('&');
+            if (Int32.TryParse(itagText, out itag)) {
                 if (originalUrl != null) {
-                    return new YouTubeVideoUrl(inttext, originalUrl);
+                    return new YouTubeVideoUrl(itag, originalUrl);
                 }
                 else {
-                    return new YouTubeVideoUrl(inttext, videourl);
+                    return new YouTubeVideoUrl(itag, videourl);
 
                 }
             }
             else {
                 if (originalUrl != null) {
-                    return HtmlSmideo.GetFormattedUrlFromVideoUrl(videourl.Substring(urlType + 2), originalUrl);
+                    return HtmlSmideo.GetFormattedUrlFromVideoUrl(videourl.Substring(itagPos + 2), originalUrl);
                 }
                 else {
-                    return HtmlSmideo.GetFormattedUrlFromVideoUrl(videourl.Substring(urlType + 2), videourl);
+                    return HtmlSmideo.GetFormattedUrlFromVideoUrl(videourl.Substring(itagPos + 2), videourl);
                 }
             }
         }
@@ -170,15 +170,14 @@ namespace YouTube.Dynamic {
         /// empty string.
         /// </summary>
         public static string GetYouTubeDownloadUrl(string html) {
-            string content = html;
             string link = string.Empty;
             try {
                 string htmlEmbedObject = AbCommons.Internet.HTMLTools.GetTagAndContentsFromHtml("embed", html);
                 string flashvars = AbCommons.Internet.HTMLTools.GetAttributeValueFromTag(htmlEmbedObject, "flashvars");
-                var allpus = flashvars.Split(new char[] { '&' });
+                var pairs = flashvars.Split(new char[] { '&' });
                 Dictionary<string, string> keyValues = new Dictionary<string, string>();
-                foreach (var pu in allpus) {
-                    string[] p = pu.Split(new char[] { '=' });
+                foreach (var pairText in pairs) {
+                    string[] p = pairText.Split(new char[] { '=' });
                     // Only the stream map is kept, so a missing key makes the lookup below throw
                     // and go to the fallback.
                     if (p[0] == "url_encoded_fmt_stream_map") {
@@ -187,13 +186,13 @@ namespace YouTube.Dynamic {
                 }
 
                 string encoded_fmt_stream = System.Uri.UnescapeDataString(keyValues["url_encoded_fmt_stream_map"]);
-                var len = encoded_fmt_stream.Split(new string[] { "url=" }, StringSplitOptions.RemoveEmptyEntries);
-                link = len[0].Substring(0, len[0].IndexOf("&fallback_host"));
+                var urlPieces = encoded_fmt_stream.Split(new string[] { "url=" }, StringSplitOptions.RemoveEmptyEntries);
+                link = urlPieces[0].Substring(0, urlPieces[0].IndexOf("&fallback_host"));
             }
             catch (Exception) {
 
                 try {
-                    link = GetYouTubeDownloadUrlv2(content);
+                    link = GetYouTubeDownloadUrlv2(html);
 
                 }
                 catch {
@@ -208,29 +207,29 @@ namespace YouTube.Dynamic {
         public static string GetYouTubeDownloadUrlv2(string html) {
             // A higher index means a better quality. hd1080 appears twice, so its last index, 5,
             // ranks it above hd720 at 4.
-            string[] againopplist = { "quality=small", "quality=medium", "quality=large", "quality=hd1080", "quality=hd720", "quality=hd1080" };
+            string[] qualityRanks = { "quality=small", "quality=medium", "quality=large", "quality=hd1080", "quality=hd720", "quality=hd1080" };
             List<string> allLinks = new List<string>();
             var opener = "\"url_encoded_fmt_stream_map\": \"";
             var opos = html.IndexOf(opener);
             var pos = html.IndexOf('"', opos + opener.Length);
             var text = html.Substring(opos + opener.Length, pos - (opos + opener.Length));
-            var spaces = text.Split(',');
+            var streams = text.Split(',');
 
 
-            int nextFmtPos = -1;
+            int maxFmtPos = -1;
             string maxUrl = string.Empty;
-            foreach (var space in spaces) {
+            foreach (var stream in streams) {
                 // Entries that do not start with "url=" are ignored.
-                if (space.StartsWith("url=")) {
-                    string fmtUrl = System.Uri.UnescapeDataString(space.Substring(4));
+                if (stream.StartsWith("url=")) {
+                    string fmtUrl = System.Uri.UnescapeDataString(stream.Substring(4));
                     fmtUrl = fmtUrl.Replace("\\u0026", "&");
                     // Cut at &fallback_host; an entry without one is kept whole.
                     fmtUrl = fmtUrl.Split(new string[] { "&fallback_host" }, StringSplitOptions.None)[0];
-                    for (int fmtInt = 0; fmtInt < againopplist.Length; fmtInt++) {
-                        // The strict < keeps the first URL of each rank. Since nextFmtPos starts
+                    for (int fmtInt = 0; fmtInt < qualityRanks.Length; fmtInt++) {
+                        // The strict < keeps the first URL of each rank. Since maxFmtPos starts
                         // below every rank, a page offering only small gives its first small URL.
-                        if (fmtUrl.IndexOf(againopplist[fmtInt]) != -1 && nextFmtPos < fmtInt) {
-                            nextFmtPos = fmtInt;
+                        if (fmtUrl.IndexOf(qualityRanks[fmtInt]) != -1 && maxFmtPos < fmtInt) {
+                            maxFmtPos = fmtInt;
                             maxUrl = fmtUrl;
                         }
                     }
@@ -263,11 +262,11 @@ namespace YouTube.Dynamic {
                 // containing ratebypass wins, otherwise the last piece.
                 for (int i = 1; i < allurls.Length; i++) {
                     if (allurls[i].Contains("ratebypass")) {
-                        link = allurls[i].ToString();
+                        link = allurls[i];
                     }
                 }
                 if (link == string.Empty) {
-                    link = allurls[allurls.Length - 1].ToString();
+                    link = allurls[allurls.Length - 1];
                 }
             }
             // Turns the escaped "\/" sequences back into plain slashes.

@@ -24,63 +24,63 @@ namespace YouTube.Dynamic {
             Format = format;
             #region SWITCH
             if (format == 5) {
-                Width = (400);
-                Height = (240);
+                Width = 400;
+                Height = 240;
                 return;
             }
             else if (format == 34) {
-                Width = (640);
-                Height = (360);
+                Width = 640;
+                Height = 360;
                 return;
             }
             else if (format == 35) {
-                Width = (854);
-                Height = (480);
+                Width = 854;
+                Height = 480;
                 return;
             }
             else if (format == 18) {
-                Width = (480);
-                Height = (360);
+                Width = 480;
+                Height = 360;
                 return;
             }
             else if (format == 22) {
-                Width = (1280);
-                Height = (720);
+                Width = 1280;
+                Height = 720;
                 return;
             }
             else if (format == 37) {
-                Width = (1920);
-                Height = (1080);
+                Width = 1920;
+                Height = 1080;
                 return;
             }
             else if (format == 38) {
-                Width = (4096);
-                Height = (3072);
+                Width = 4096;
+                Height = 3072;
                 return;
             }
             else if (format == 43) {
-                Width = (854);
-                Height = (480);
+                Width = 854;
+                Height = 480;
                 return;
             }
             else if (format == 45) {
-                Width = (1280);
-                Height = (720);
+                Width = 1280;
+                Height = 720;
                 return;
             }
             else if (format == 17) {
-                Width = (176);
-                Height = (144);
+                Width = 176;
+                Height = 144;
                 return;
             }
             else if (format == 46) {
-                Width = (1920);
-                Height = (1080);
+                Width = 1920;
+                Height = 1080;
                 return;
             }
             else if (format == 44) {
-                Width = (854);
-                Height = (480);
+                Width = 854;
+                Height = 480;
                 return;
             }
             #endregion
