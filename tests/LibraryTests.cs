@@ -55,7 +55,7 @@ namespace SmideoTests
 
         /// <summary>
         /// Files inside a library folder must not be added to the content registry as outside
-        /// links (FormProject.3.cs: PlaceNewMediaFileIntoTree); the program builds these paths
+        /// links (FormProject.PlaybackAndLibrary.cs: PlaceNewMediaFileIntoTree); the program builds these paths
         /// with backslashes.
         /// </summary>
         [Test]
