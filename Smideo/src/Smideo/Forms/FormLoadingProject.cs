@@ -13,7 +13,7 @@ namespace Smideo.Forms
     /// </summary>
     class FormLoadingProject : Form
     {
-        public string m_strProjectName;
+        public string m_strProjectFile;
         public SmideoProject m_smideoProject;
         public bool m_bLoadingError;
 
@@ -22,7 +22,7 @@ namespace Smideo.Forms
 
         public FormLoadingProject(string strProjectFile, SmideoProject project)
         {
-            m_strProjectName = strProjectFile;
+            m_strProjectFile = strProjectFile;
             m_smideoProject = project;
             InitializeComponent();
             lbText.Text = string.Format(Globals.Language.GetEntry("FormLoadingProject.Label"), Path.GetFileNameWithoutExtension(strProjectFile));

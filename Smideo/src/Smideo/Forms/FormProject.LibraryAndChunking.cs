@@ -26,7 +26,7 @@ namespace Smideo.Forms
             // Root nodes and nodes with no parent cannot be deleted.
             if (n == null || n.Parent == null || n.Level == 0)
             {
-                // btn is a root node
+                // n is a root node
                 return;
             }
 
@@ -201,7 +201,7 @@ namespace Smideo.Forms
                 }
                 catch (Exception)
                 {
-                    path = ((MediaFileInfo) (this.tvContentLibrary.SelectedNode.Tag)).Path;
+                    path = ((MediaFileInfo)this.tvContentLibrary.SelectedNode.Tag).Path;
                     path = Path.GetDirectoryName(path);
                 }
 
@@ -248,8 +248,8 @@ namespace Smideo.Forms
             if (node != null && node.ImageIndex % 2 != 0)
             {
                 // Is not already used (i.e. ticked icon)
-                node.ImageIndex = 6;
-                node.SelectedImageIndex = 6;
+                node.ImageIndex = Constants.PictureIndexTick;
+                node.SelectedImageIndex = Constants.PictureIndexTick;
 
                 tickedVideosAndPicturesIncrease(node);
 
@@ -280,14 +280,14 @@ namespace Smideo.Forms
             }
             file.State = MediaFileState.LibraryPathAdded;
         
-            node.ImageIndex = 6;
-            node.SelectedImageIndex = 6;
+            node.ImageIndex = Constants.PictureIndexTick;
+            node.SelectedImageIndex = Constants.PictureIndexTick;
         }
 
         private void tickedVideosAndPicturesDecrease(TreeNode node)
         {
             MediaFileInfo file = (MediaFileInfo)node.Tag;
-            //only attach if it is a video/picture ...
+            //only detach if it is a video/picture ...
             if (file.MediaType == MediaType.Picture || file.MediaType == MediaType.Video)
             {
                 this.tickedVideosAndPictures--;
@@ -296,7 +296,7 @@ namespace Smideo.Forms
                                              Globals.Language.GetEntry("project.labels.labelChosenFiles");
                 if (file.MediaType == MediaType.Video)
                 {
-                    // Tell the chunking page that users has added some movies, so it needs refreshing
+                    // Tell the chunking page that users has removed some movies, so it needs refreshing
                     // Therefore, we mark chunking page dirty
                     this.chunkingPageDirty = true;
                 }
@@ -341,7 +341,7 @@ namespace Smideo.Forms
         {
             // A ticked file is only unticked. An unticked file goes to the delete handler, which
             // works on the tree's selected node, not on the node passed here.
-            if (node != null && node.ImageIndex == 6)
+            if (node != null && node.ImageIndex == Constants.PictureIndexTick)
             {
                 tickedVideosAndPicturesDecrease(node);
             }
@@ -492,7 +492,7 @@ namespace Smideo.Forms
         {
             if (n != null && n.Level == 2)
             {
-                if (n.SelectedImageIndex == 6)
+                if (n.SelectedImageIndex == Constants.PictureIndexTick)
                 {
                     // Remove file from used list!
                     tickedVideosAndPicturesDecrease(n);
@@ -520,12 +520,12 @@ namespace Smideo.Forms
         }
 
         /// <summary>
-        /// OnlyCloseOnlyOpen set to 1 only ticks, -1 only unticks, and 0 ticks when some files are
+        /// tickDirection set to 1 only ticks, -1 only unticks, and 0 ticks when some files are
         /// unticked and unticks otherwise. A collapsed category is only expanded, and the method
         /// returns false. If nothing was unticked and the category is empty, a category with a
         /// folder Tag has its folder deleted, and one without a Tag has its links removed.
         /// </summary>
-        private bool addAllRemoveAll(TreeNode n, int OnlyCloseOnlyOpen)
+        private bool addAllRemoveAll(TreeNode n, int tickDirection)
         {
             if (n != null && n.Level == 1)
             {
@@ -536,11 +536,11 @@ namespace Smideo.Forms
                 {
                     // Check if some nodes are not checkmarked ...
                     bool operationExecuted = false;
-                    if (OnlyCloseOnlyOpen >= 0)
+                    if (tickDirection >= 0)
                     {
                         foreach (TreeNode file in n.Nodes)
                         {
-                            if (file.ImageIndex != 6)
+                            if (file.ImageIndex != Constants.PictureIndexTick)
                             {
                                 UseFileInNode(file);
                                 operationExecuted = true;
@@ -549,11 +549,11 @@ namespace Smideo.Forms
                     }
 
                     // if all files are checkmarked, then uncheck them ...
-                    if (!operationExecuted && OnlyCloseOnlyOpen <= 0)
+                    if (!operationExecuted && tickDirection <= 0)
                     {
                         foreach (TreeNode file in n.Nodes)
                         {
-                            if (file.ImageIndex == 6)
+                            if (file.ImageIndex == Constants.PictureIndexTick)
                             {
                                 DontUseOrRemoveFileForNode(file);
                                 operationExecuted = true;
@@ -580,14 +580,14 @@ namespace Smideo.Forms
                     n.EnsureVisible();
                 }
             }
-            return false; ;
+            return false;
         }
 
         private void KillAllLinksThatCorrespondToNode(TreeNode n)
         {
             // Directory does not exist, so maybe the category is marked as a ynamic search result ...
             // Therefore remove all files in this category from registry ....
-            string msg = (string) n.Tag;
+            string folderPath = (string) n.Tag;
 
             // No deletion while converterLock is above zero, since a conversion may be using these
             // files.
@@ -624,7 +624,7 @@ namespace Smideo.Forms
                     {
                         try
                         {
-                            Globals.ContentRegistry.Remove(((MediaFileInfo) (nsub.Tag)).Path);
+                            Globals.ContentRegistry.Remove(((MediaFileInfo)nsub.Tag).Path);
                         }
                         catch (Exception)
                         {
@@ -635,7 +635,7 @@ namespace Smideo.Forms
                 catch (Exception ex)
                 {
                     MessageBox.Show(Globals.Language.GetEntry("couldntDeletePath") + " " +
-                                    msg + " " +
+                                    folderPath + " " +
                                     Globals.Language.GetEntry("Error") + " " +
                                     ex.Message);
                 }
@@ -643,11 +643,11 @@ namespace Smideo.Forms
         }
         private void DeleteFolderThatCorrespondsToNode(TreeNode n)
         {
-            string msg = (string)n.Tag;
+            string folderPath = (string)n.Tag;
 
             // Only existing folders are offered for deletion. After a confirmation, the whole
             // folder is removed recursively once the preview has released its file.
-            if (Directory.Exists(msg))
+            if (Directory.Exists(folderPath))
             {
                 if (converterLock > 0)
                 {
@@ -675,13 +675,13 @@ namespace Smideo.Forms
                         oldImage = null;
                         axWindowsMediaPlayer1.URL = "";
                         Application.DoEvents();
-                        System.IO.Directory.Delete(msg, true);
+                        System.IO.Directory.Delete(folderPath, true);
                         n.Remove();
                     }
                     catch (Exception ex)
                     {
                         MessageBox.Show(Globals.Language.GetEntry("couldntDeletePath") + " " +
-                        msg + " " +
+                        folderPath + " " +
                         Globals.Language.GetEntry("Error") + " " +
                         ex.Message);
                     }
@@ -695,16 +695,16 @@ namespace Smideo.Forms
         /// </summary>
         private void TreeNodeChunkArrowSetter(TreeNode tn)
         {
-            MediaFileInfo mf = ((MediaFileInfo)(tn.Tag));
+            MediaFileInfo mf = (MediaFileInfo)tn.Tag;
             if (mf.State == MediaFileState.ContentFileAddedAndChunked)
             {
-                tn.SelectedImageIndex = 9;
+                tn.SelectedImageIndex = Constants.PictureIndexArrowLeft;
                 this.commandLinkChunckSelected.Text = Globals.Language.GetEntry("project.labels.cuttopieces.text.back");
                 this.commandLinkChunckSelected.Description = Globals.Language.GetEntry("project.labels.cuttopieces.description.back");
             }
             else
             {
-                tn.SelectedImageIndex = 8;
+                tn.SelectedImageIndex = Constants.PictureIndexArrowRight;
                 this.commandLinkChunckSelected.Text = Globals.Language.GetEntry("project.labels.cuttopieces.text");
                 this.commandLinkChunckSelected.Description = Globals.Language.GetEntry("project.labels.cuttopieces.description");
             }
@@ -725,7 +725,7 @@ namespace Smideo.Forms
             else
             {
                 TreeNodeChunkArrowSetter(n);
-                MediaFileInfo mf = ((MediaFileInfo)(n.Tag));
+                MediaFileInfo mf = (MediaFileInfo)n.Tag;
                 mf.TreeNodeReferenceChunkingPage = n;
                 return mf;
             }
@@ -757,7 +757,7 @@ namespace Smideo.Forms
                     this.trackBarControlChunksize.Tag = (int)media.StreamLength;
 
                     this.numericUpDownChunkSizeSeconds.Maximum = (int)media.StreamLength;
-                    this.numericUpDownNumberChunks.Minimum = new decimal(1);
+                    this.numericUpDownNumberChunks.Minimum = 1;
                     // At most one piece per 5 seconds, plus one for the remainder. Example: 62 s
                     // allows 13 pieces.
                     this.numericUpDownNumberChunks.Maximum = 
@@ -860,19 +860,19 @@ namespace Smideo.Forms
                 int cnum = (int)this.numericUpDownNumberChunks.Value;
                 // Piece size is the stream length divided by the count, with a floor of 5 seconds.
                 // Example: 12 s split into 4 would give 3, so 5 is used.
-                int things = (int)mf.MediaDetector.StreamLength / cnum;
-                if (things < 5)
+                int chunkSize = (int)mf.MediaDetector.StreamLength / cnum;
+                if (chunkSize < 5)
                 {
-                    things = 5;
+                    chunkSize = 5;
                 }
-                this.numericUpDownChunkSizeSeconds.Value = things;
+                this.numericUpDownChunkSizeSeconds.Value = chunkSize;
                 if (cnum == 1)
                 {
                     this.trackBarControlChunksize.Value = this.trackBarControlChunksize.Properties.Maximum;
                 }
                 else
                 {
-                    this.trackBarControlChunksize.Value = things;
+                    this.trackBarControlChunksize.Value = chunkSize;
                 }
             }
         }
@@ -886,7 +886,7 @@ namespace Smideo.Forms
             MediaFileInfo mf = ChunkingPageGetSelectedMediaFile();
             ChunkMediaFile(mf, (int)this.numericUpDownChunkSizeSeconds.Value);
 
-            // Allow next page if no files are chosen/ chhunked or there are chunks in toolbox
+            // Allow next page if some files are chunked or the video sequence has items
             this.wizardPageChuncking.AllowNext = (this.chunkedFiles > 0 || this.PlayContentPanel.Controls.Count > 0);
         }
 
@@ -918,7 +918,7 @@ namespace Smideo.Forms
                 {
                     // Icon 6 with this state marks a file whose pieces are still being made in the
                     // background; it is already counted.
-                    if (mf.TreeNodeReferenceChunkingPage.ImageIndex == 6)
+                    if (mf.TreeNodeReferenceChunkingPage.ImageIndex == Constants.PictureIndexTick)
                     {
                         return;
                     }
@@ -949,8 +949,8 @@ namespace Smideo.Forms
                     // ChunkingPageGetSelectedMediaFile or commandLinkIgnore_Click. The icons and
                     // chunkedFiles change here straight away, even while the background chunking
                     // is still running.
-                    mf.TreeNodeReferenceChunkingPage.ImageIndex = 6;
-                    mf.TreeNodeReferenceChunkingPage.SelectedImageIndex = 9;
+                    mf.TreeNodeReferenceChunkingPage.ImageIndex = Constants.PictureIndexTick;
+                    mf.TreeNodeReferenceChunkingPage.SelectedImageIndex = Constants.PictureIndexArrowLeft;
                     // Set button text for "undo"
                     this.commandLinkChunckSelected.Text = Globals.Language.GetEntry("project.labels.cuttopieces.text.back");
                     this.commandLinkChunckSelected.Description = Globals.Language.GetEntry("project.labels.cuttopieces.description.back");
@@ -969,13 +969,13 @@ namespace Smideo.Forms
                     // again with the same size therefore reuses the existing pieces instead of
                     // recomputing them.
                     mf.State = MediaFileState.LibraryPathAdded;
-                    mf.TreeNodeReferenceChunkingPage.ImageIndex = 7;
-                    mf.TreeNodeReferenceChunkingPage.SelectedImageIndex = 8;
+                    mf.TreeNodeReferenceChunkingPage.ImageIndex = Constants.PictureIndexX;
+                    mf.TreeNodeReferenceChunkingPage.SelectedImageIndex = Constants.PictureIndexArrowRight;
                     this.commandLinkChunckSelected.Text = Globals.Language.GetEntry("project.labels.cuttopieces.text");
                     this.commandLinkChunckSelected.Description = Globals.Language.GetEntry("project.labels.cuttopieces.description");
                     this.chunkedFiles--;
                 }
-                // Allow next page if no files are chosen/ chhunked or there are chunks in toolbox
+                // Allow next page if some files are chunked or the video sequence has items
                 this.wizardPageChuncking.AllowNext = (this.chunkedFiles > 0 || this.PlayContentPanel.Controls.Count > 0);
             }
         }
@@ -996,7 +996,7 @@ namespace Smideo.Forms
             {
                 try
                 {
-                    MediaFileInfo mf = ((MediaFileInfo)(n.Tag));
+                    MediaFileInfo mf = (MediaFileInfo)n.Tag;
                     // The reference has to be set before ChunkMediaFile, because that method
                     // writes the node icons through it.
                     mf.TreeNodeReferenceChunkingPage = n;
@@ -1098,7 +1098,7 @@ namespace Smideo.Forms
             int chunkSum = 0;
             foreach (TreeNode n in this.treeViewUsedVideos.Nodes)
             {
-                MediaFileInfo m2 = ((MediaFileInfo)(n.Tag));
+                MediaFileInfo m2 = (MediaFileInfo)n.Tag;
                 if (m2.State == MediaFileState.ContentFileAddedAndChunked)
                 {
                     chunkSum++;

@@ -16,7 +16,7 @@ namespace Smideo.Forms
     {
         void buttonTitlePrefs_Click(object sender, EventArgs e)
         {
-            ContentFile CF = ((ContentFile)PlayContentPanel.SelectedItem.Tag);
+            ContentFile CF = (ContentFile)PlayContentPanel.SelectedItem.Tag;
             FormTextProperties propertiesDialog = new FormTextProperties(CF, false);
             propertiesDialog.StartPosition = this.StartPosition;
             propertiesDialog.ShowDialog(this);
@@ -37,7 +37,7 @@ namespace Smideo.Forms
 
         void buttonSubtitlePrefs_Click(object sender, EventArgs e)
         {
-            ContentFile CF = ((ContentFile)PlayContentPanel.SelectedItem.Tag);
+            ContentFile CF = (ContentFile)PlayContentPanel.SelectedItem.Tag;
             FormTextProperties propertiesDialog = new FormTextProperties(CF, true);
             propertiesDialog.StartPosition = this.StartPosition;
             propertiesDialog.ShowDialog(this);
@@ -61,7 +61,7 @@ namespace Smideo.Forms
         void checkBox2_CheckedChanged(object sender, EventArgs e)
         {
             // This needs a selected item whose tag is a ContentVideoChunk; otherwise it throws.
-            ContentVideoChunk ContentVideoChunk = ((ContentVideoChunk)this.PlayContentPanel.SelectedItem.Tag);
+            ContentVideoChunk ContentVideoChunk = (ContentVideoChunk)this.PlayContentPanel.SelectedItem.Tag;
             ContentVideoChunk.UseAudio = ((CheckBox)sender).Checked;
         }
 

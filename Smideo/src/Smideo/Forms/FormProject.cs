@@ -208,30 +208,30 @@ namespace Smideo.Forms
 			// kept as it is.
 			m_tbgGroups[1].Controls.Clear ();
 			ContentVideoFile cvf;
-			ToolboxItem tbip;
-			ToolboxItem tbis;
+			ToolboxItem tbiVideo;
+			ToolboxItem tbiPicture;
 			ContentPictureFile cpf2;
 
 			foreach (ContentFile c in m_smideoProject.VideoContentToolbar.ItemsList) {
 				tempListLoadedPaths.Add(c.FileName);
 				if (c.Type == "video") {
 					cvf = (ContentVideoFile) c;
-					tbip = CreateToolboxVideoItemFor (toolboxContent, cvf);
-					tbip.Tag = cvf;
-					m_tbgGroups[0].AddItem (tbip);
+					tbiVideo = CreateToolboxVideoItemFor (toolboxContent, cvf);
+					tbiVideo.Tag = cvf;
+					m_tbgGroups[0].AddItem (tbiVideo);
 					m_tbgGroups[0].Expand ();
-					tbip.Focus ();
+					tbiVideo.Focus ();
 					// This only moves chunkedFiles from 0 to 1. It never counts past 1 here.
 					if (chunkedFiles == 0) chunkedFiles++;
 				} else if (c.Type == "picture") {
 					cpf2 = (ContentPictureFile) c;
-					tbis = new ToolboxItem (toolboxContent, 0);
-					tbis.Image = cpf2.Image;
-					tbis.Text = cpf2.Name;
-					tbis.Tag = cpf2;
-					m_tbgGroups[1].AddItem (tbis);
+					tbiPicture = new ToolboxItem (toolboxContent, 0);
+					tbiPicture.Image = cpf2.Image;
+					tbiPicture.Text = cpf2.Name;
+					tbiPicture.Tag = cpf2;
+					m_tbgGroups[1].AddItem (tbiPicture);
 					m_tbgGroups[1].Expand ();
-					tbis.Focus ();
+					tbiPicture.Focus ();
 				}
 			}
 
@@ -246,7 +246,7 @@ namespace Smideo.Forms
 				btn3 = manageAudioPanel.AudioLayout.AddItem(audiofile.FileName, null, false);
 				// AddItem returns null for a file it cannot add. That file is left out of the
 				// sequence.
-				if (btn3 != null) btn3.Tag = (object)audiofile;
+				if (btn3 != null) btn3.Tag = audiofile;
 				//  If there's an error adding this to the project it means that the file can't be found or assessed 
 				//  anymore. So it can't be added to it and we just ignore it.
 			}
@@ -260,7 +260,7 @@ namespace Smideo.Forms
 			// LoadProject passes in.
 			FormLoadingProject frm = (FormLoadingProject) Param;
 			try {
-				frm.m_smideoProject.Load (frm.m_strProjectName);
+				frm.m_smideoProject.Load (frm.m_strProjectFile);
 				frm.m_bLoadingError = false;
 			} catch (Exception ex) {
 				frm.m_bLoadingError = true;
@@ -332,14 +332,14 @@ namespace Smideo.Forms
 				if (!Globals.AppSettings.ShowProjectWizardStartPage)
 					tabctrlWizard.TabPages.RemoveAt (0);
 
-				string[] sa2 = new string[]{ 
+				string[] saGroupCaptions = new string[]{ 
 											Globals.Language.GetEntry ("Video"),
 											Globals.Language.GetEntry ("Pictures"),
 											Globals.Language.GetEntry ("Text")
 			};
 				// The group order is fixed: 0 is video, 1 is pictures, 2 is text. Other methods
 				// index m_tbgGroups by these numbers.
-				m_tbgGroups = CreateToolboxGroupFor (toolboxContent, 3, sa2);
+				m_tbgGroups = CreateToolboxGroupFor (toolboxContent, 3, saGroupCaptions);
 
 				// The text group holds one template item. Each press adds a fresh copy of it to
 				// the sequence.
@@ -352,7 +352,7 @@ namespace Smideo.Forms
 				m_tbgGroups[2].Expand ();
 
 				// Only one group is made here, so only the first caption is used.
-				toolboxGroups = CreateToolboxGroupFor (toolBoxChunks, 1, sa2);
+				toolboxGroups = CreateToolboxGroupFor (toolBoxChunks, 1, saGroupCaptions);
 
 				if (!m_bNewProject)
 					LoadProject ();
@@ -650,8 +650,8 @@ namespace Smideo.Forms
 					ContentVideoFile cvf = (ContentVideoFile) cf;
 					Button btn = null;
 					ContentVideoChunk chunk;
-					foreach (ContentVideoChunk cvf2 in cvf.Chunks) {
-						chunk = new ContentVideoChunk (cvf2);
+					foreach (ContentVideoChunk cvc in cvf.Chunks) {
+						chunk = new ContentVideoChunk (cvc);
 						btn = PlayContentPanel.AddItem (chunk.Name, chunk.Image, false);
 						btn.Tag = chunk;
 						toolTip1.SetToolTip (btn, Globals.Language.GetEntry ("Video") + ": " + Path.GetFileName (chunk.FileName));
@@ -665,7 +665,7 @@ namespace Smideo.Forms
 					if (cf.Type == "picture") {
 						cfNew = new ContentPictureFile ((ContentPictureFile) cf);
 					} else if (cf.Type == "text") {
-						cfNew = new ContentText (((ContentText) cf));
+						cfNew = new ContentText ((ContentText) cf);
 					} else {
 						// Any type other than picture or text is treated as a video chunk.
 						cfNew = new ContentVideoChunk ((ContentVideoChunk) cf);
@@ -859,7 +859,7 @@ namespace Smideo.Forms
 						// substring of the supported formats string. Files with no extension are
 						// skipped.
 						if (strExt.Length > 1 && Smideo.Properties.Resources.strSupportedImageFormats.Contains (strExt.Substring (1).ToLower ())) {
-							m_lstContent.Add ((ContentFile) (new ContentPictureFile (s)));
+							m_lstContent.Add (new ContentPictureFile (s));
 						}
 					}
 				}
