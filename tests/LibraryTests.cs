@@ -106,7 +106,7 @@ namespace SmideoTests
         }
 
         /// <summary>
-        /// Into the audio library as FormProject.convertMp3ToMp3 does it:
+        /// Into the audio library as FormProject.ConvertAudioToMp3 does it:
         /// library\category\name.converted (the library folder's name holds a space).
         /// </summary>
         [Test]

@@ -152,7 +152,7 @@ namespace Smideo.Forms
                 if ("Play" == (string)btnPlayAudioSequence.Tag)
                 {
                     //Does it have a selection?
-                    bool bPlayEntireSequence = (System.Object)manageAudioPanel.AudioLayout.SelectedItem == null;
+                    bool bPlayEntireSequence = manageAudioPanel.AudioLayout.SelectedItem == null;
 
                     // This adds up the durations of the items before the selection, so the marker
                     // starts where the selection sits. For example, items of 30 and 45 before the
@@ -166,7 +166,7 @@ namespace Smideo.Forms
                         ContentAudioFile audioFile = (ContentAudioFile)btnFile.Tag;
 
                         //Is this the current selection?
-                        if (btnFile == (System.Object)manageAudioPanel.AudioLayout.SelectedItem)
+                        if (btnFile == manageAudioPanel.AudioLayout.SelectedItem)
                         {
                             //Its the current selection - so play it and the rest of the sequence.
                             bPlayEntireSequence = true;
@@ -329,7 +329,7 @@ namespace Smideo.Forms
                 return;
 
             //Does it have a selection?
-            bool bPlayEntireSequence = (System.Object)manageAudioPanel.AudioLayout.SelectedItem == null;
+            bool bPlayEntireSequence = manageAudioPanel.AudioLayout.SelectedItem == null;
 
             //Go through each item in the list
             foreach (Button btnFile in manageAudioPanel.AudioLayout.Controls)
@@ -344,7 +344,7 @@ namespace Smideo.Forms
                 }
 
                 //Is this the current selection?
-                if (btnFile == (System.Object)manageAudioPanel.AudioLayout.SelectedItem)
+                if (btnFile == manageAudioPanel.AudioLayout.SelectedItem)
                 {
                     //Its the current selection - so play it and the rest of the sequence.
                     bPlayEntireSequence = true;
@@ -358,9 +358,6 @@ namespace Smideo.Forms
         /// </summary>
         private void timerPlayback_Tick(object sender, EventArgs e)
         {
-            //Get the current marker position
-            int iMarker = manageAudioPanel.TimeLine.MarkerTime;
-
             //Set the marker time
             manageAudioPanel.TimeLine.MarkerTime += 1;
         }
@@ -456,14 +453,14 @@ namespace Smideo.Forms
                         }
                     }
                     // The category icon is the file's icon index minus one.
-                    TreeNode tnType = null;
+                    TreeNode tnCategory = null;
                     //create tree structure:
-                    if (!tnRoot.Nodes.ContainsKey((type + mf.Category)))
-                        tnType = tnRoot.Nodes.Add(type + mf.Category, mf.Category, mf.PictureIndexOriginal - 1, mf.PictureIndexOriginal - 1);
+                    if (!tnRoot.Nodes.ContainsKey(type + mf.Category))
+                        tnCategory = tnRoot.Nodes.Add(type + mf.Category, mf.Category, mf.PictureIndexOriginal - 1, mf.PictureIndexOriginal - 1);
                     else
-                        tnType = tnRoot.Nodes[type + mf.Category];
+                        tnCategory = tnRoot.Nodes[type + mf.Category];
 
-                    TreeNode item = tnType.Nodes.Add(mf.Path, mf.FileInfo.Name,
+                    TreeNode item = tnCategory.Nodes.Add(mf.Path, mf.FileInfo.Name,
                                                         mf.PictureIndexOriginal,
                                                         mf.PictureIndexOriginal);
                     item.Tag = mf;
@@ -494,13 +491,13 @@ namespace Smideo.Forms
         /// </summary>
         private string CreateFilterString(string strExtentions)
         {
-            //The filter in the form of: "Video (*.asf;* .wmv;*.avi)|*.asf;*.wmv;* .avi"
+            //Result in the form of: "*.asf;*.wmv;*.avi"
             string strFilter = "";
 
             //Parse out the extentions
             string[] strExts = strExtentions.Split(new char[] { ';' });
 
-            //Go through each now and add it to the filter combining them with the |
+            //Go through each now and add it to the filter combining them with ;
             foreach (string strExt in strExts)
             {
                 strFilter += "*." + strExt + ";";
@@ -717,7 +714,7 @@ namespace Smideo.Forms
                                         MessageBoxDefaultButton.Button1);
                                 if (res == DialogResult.Yes)
                                 {
-                                    convertFile_Click(path);
+                                    ConvertFile(path);
                                 }
                             }
                         }    
@@ -776,7 +773,7 @@ namespace Smideo.Forms
                         {
                             // Audio is always re-encoded on the first attempt as well, not only
                             // after a failure.
-                            mf = convertMp3ToMp3(mf);
+                            mf = ConvertAudioToMp3(mf);
                             path = mf.Path;
                         }
                     }
@@ -793,7 +790,7 @@ namespace Smideo.Forms
                             }
                             else
                             {
-                                mf = convertMp3ToMp3(mf);
+                                mf = ConvertAudioToMp3(mf);
                                 path = mf.Path;
                             }
                         }
@@ -879,7 +876,7 @@ namespace Smideo.Forms
                 if (!found)
                 {
                     // File nodes use image index 6 whatever their media type.
-                    node = parent.Nodes.Add(path, Path.GetFileName(path), 6, 6);
+                    node = parent.Nodes.Add(path, Path.GetFileName(path), Constants.PictureIndexTick, Constants.PictureIndexTick);
                     node.Tag = mf;
                 }
             }
@@ -895,7 +892,7 @@ namespace Smideo.Forms
                 TreeNode root = tvContentLibrary.Nodes.Find(mf.MediaType.ToString(), true)[0];
                 TreeNode categoryNode = root.Nodes.Add(mf.MediaType.ToString() + category, category, mf.PictureIndexOriginal - 1, mf.PictureIndexOriginal - 1);
 
-                node = categoryNode.Nodes.Add(mf.Path, Path.GetFileName(mf.Path), 6, 6);
+                node = categoryNode.Nodes.Add(mf.Path, Path.GetFileName(mf.Path), Constants.PictureIndexTick, Constants.PictureIndexTick);
                 node.Tag = mf;
             }
             //tag it to the project
@@ -924,14 +921,14 @@ namespace Smideo.Forms
         /// Audio and unrecognised files are re-encoded to an MP3 in the audio library. Other types
         /// are returned unchanged.
         /// </summary>
-        private MediaFileInfo convertMp3ToMp3(MediaFileInfo mf)
+        private MediaFileInfo ConvertAudioToMp3(MediaFileInfo mf)
         {
             if (mf.MediaType != MediaType.Audio && mf.MediaType != MediaType.NotSupported)
                 return mf;
-            string category = Globals.AppSettings.UserAudioLibraryPath + @"\" + mf.Category;
+            string strCategoryFolder = Globals.AppSettings.UserAudioLibraryPath + @"\" + mf.Category;
             // With library "L", category "Pop" and file "song.mp3", the output is
             // "L\Pop\song.converted".
-            string path = category + @"\" + Path.GetFileNameWithoutExtension(mf.Path) + ".converted";
+            string path = strCategoryFolder + @"\" + Path.GetFileNameWithoutExtension(mf.Path) + ".converted";
 
             // An output that already exists is reused without converting again.
             if (File.Exists(path))
@@ -940,8 +937,8 @@ namespace Smideo.Forms
                 mf.Path = path;
                 return mf;
             }
-            if (!Directory.Exists(category))
-                Directory.CreateDirectory(category);
+            if (!Directory.Exists(strCategoryFolder))
+                Directory.CreateDirectory(strCategoryFolder);
             Mp3Converter m = new Mp3Converter(mf.Path, path, Mp3Converter.Mp3Quality.Low);
             m.Output += new Converter.OutputEventHandler(con_Output);
             m.Completed += new EventHandler(con_Completed);
@@ -955,7 +952,7 @@ namespace Smideo.Forms
             // file exists.
             mf.Path = m.OutFileName;
             mf.MediaType = MediaType.Audio;
-            mf.pictureIndexOriginal = 5;
+            mf.pictureIndexOriginal = Constants.PictureIndexAudio;
             mf.MediaTypeLocalizedString = C.L.GetEntry("Options.Audio");
             // The file counts as a library file when its path contains the audio library path.
             mf.IsInContentLibraryFolder = mf.Path.Contains(Globals.AppSettings.UserAudioLibraryPath);

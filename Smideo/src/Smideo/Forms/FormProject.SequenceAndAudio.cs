@@ -281,7 +281,7 @@ namespace Smideo.Forms
           (lChunk.UserStartTime / 60).ToString("00") + ":" +
           (lChunk.UserStartTime % 60).ToString("00");
 
-        axWMP.Ctlcontrols.currentPosition = (double)lChunk.UserStartTime;
+        axWMP.Ctlcontrols.currentPosition = lChunk.UserStartTime;
 
         // Restarting the timer delays the preview until the slider has rested for one interval, so
         // dragging does not restart playback on every step.
@@ -623,30 +623,30 @@ namespace Smideo.Forms
         }
       }
 
-      #region Register Providers in FileSearch Service
+      #region Audio categories from the content registry
       var categories = Globals.ContentRegistry.GetAudioCategories();
       if (categories != null)
       {
-        foreach (string audioTabFiles in categories)
+        foreach (string audioCategory in categories)
         {
           try
           {
             // Get Node. If not exists, create it
-            TreeNode NodePlugin = null;
+            TreeNode categoryNode = null;
             // A category node is reused when a folder of the same name already exists, searching
             // the whole tree.
-            TreeNode[] temp_data = lRoot.Nodes.Find(audioTabFiles, true);
-            if (temp_data.Length > 0 && temp_data[0] != null)
+            TreeNode[] foundNodes = lRoot.Nodes.Find(audioCategory, true);
+            if (foundNodes.Length > 0 && foundNodes[0] != null)
             {
-              NodePlugin = temp_data[0];
+              categoryNode = foundNodes[0];
             }
             else
             {
-              NodePlugin = lRoot.Nodes.Add(audioTabFiles, audioTabFiles, 0, 0);
+              categoryNode = lRoot.Nodes.Add(audioCategory, audioCategory, 0, 0);
             }
 
-            // For each music type, add to root's ProvidedAudio entry
-            var typedMedia = Globals.ContentRegistry.GetTypedMediaFromCategory(MediaType.Audio, audioTabFiles);
+            // Each registry audio file of the category goes under its category node
+            var typedMedia = Globals.ContentRegistry.GetTypedMediaFromCategory(MediaType.Audio, audioCategory);
             foreach (var media in typedMedia)
             {
               // Media without a category is put under "other".
@@ -655,8 +655,8 @@ namespace Smideo.Forms
                 media.Category = "other";
               }
 
-              // Add to the plugin-named timeline
-              var newNode = NodePlugin.Nodes.Add(media.Path,
+              // Add under the category node
+              var newNode = categoryNode.Nodes.Add(media.Path,
                                               media.FileInfo.Name,
                                               1,
                                               1);
@@ -670,7 +670,7 @@ namespace Smideo.Forms
           }
         }
       }
-      #endregion Register Providers in FileSearch Service
+      #endregion Audio categories from the content registry
 
       // Files and categories that could not be listed are named, not left out silently.
       if (exceptionErrors.Count > 0)
@@ -708,12 +708,12 @@ namespace Smideo.Forms
           cbFadeIn.Checked = currentFile.FadeInEnabled;
           // A fade may take at most half of the track, so fade in and fade out together never
           // exceed its length.
-          udFadeInDuration.Maximum = (currentFile.Duration) / 2;
+          udFadeInDuration.Maximum = currentFile.Duration / 2;
           udFadeInDuration.Value = nFadeInDuration;
           udFadeInLevel.Value = currentFile.FadeInLevel;
 
           cbFadeOut.Checked = currentFile.FadeOutEnabled;
-          udFadeOutDuration.Maximum = (currentFile.Duration) / 2;
+          udFadeOutDuration.Maximum = currentFile.Duration / 2;
           udFadeOutDuration.Value = nFadeOutDuration;
           udFadeOutLevel.Value = currentFile.FadeOutLevel;
         }
@@ -727,10 +727,10 @@ namespace Smideo.Forms
     private void AudioLayout_LayoutChanged(object sender, EventArgs e)
     {
       // Narration and recording are enabled only while the music is shorter than the video.
-      bool allowNext = manageAudioPanel.TotalDuration > manageAudioPanel.AudioLayout.TotalDuration;
-      btnNarrate.Enabled = allowNext;
-      commandLinkRecordaudio.Enabled = allowNext;
-      pictureBox10.Enabled = allowNext;
+      bool audioShorterThanVideo = manageAudioPanel.TotalDuration > manageAudioPanel.AudioLayout.TotalDuration;
+      btnNarrate.Enabled = audioShorterThanVideo;
+      commandLinkRecordaudio.Enabled = audioShorterThanVideo;
+      pictureBox10.Enabled = audioShorterThanVideo;
     }
 
     private void btnDeleteFromAudioSequence_Click(object sender, EventArgs e)

@@ -64,11 +64,11 @@ namespace Smideo.Forms
                             #region search for existing video in videos toolbox
                             foreach (ToolboxItem item in m_tbgGroups[0].Controls)
                             {
-                                ContentVideoFile fileName = (ContentVideoFile)item.Tag;
+                                ContentVideoFile existingVideo = (ContentVideoFile)item.Tag;
                                 // A video only counts as a duplicate when both the file name and
                                 // the chunk size match. The same file cut at another chunk size
                                 // gets its own toolbox entry with its own set of chunks.
-                                if (fileName.FileName == cnFile.FileName && fileName.ChunkSize == cnFile.ChunkSize)
+                                if (existingVideo.FileName == cnFile.FileName && existingVideo.ChunkSize == cnFile.ChunkSize)
                                 {
                                     m_tbgGroups[0].Expand();
                                     item.Focus();
@@ -118,10 +118,10 @@ namespace Smideo.Forms
                             #region search for existing picture in pictures toolbox
                             foreach (ToolboxItem item in m_tbgGroups[1].Controls)
                             {
-                                ContentFile fileName = (ContentFile)item.Tag;
+                                ContentFile existingFile = (ContentFile)item.Tag;
                                 // Pictures are matched on file name only, because unlike videos
                                 // they have no chunk size.
-                                if (fileName.FileName == contentFile.FileName)
+                                if (existingFile.FileName == contentFile.FileName)
                                 {
                                     m_tbgGroups[1].Expand();
                                     item.Focus();
@@ -208,7 +208,7 @@ namespace Smideo.Forms
             {
 
                 //Make sure previews stop playing preview 
-                if (((string)btnPlayVideo.Tag == "Play"))
+                if ((string)btnPlayVideo.Tag == "Play")
                 {
                     // The "Play" tag is tested the opposite way to the audio buttons below. For
                     // btnPlayVideo the tag is "Play" while playback is running, so calling the
@@ -226,14 +226,14 @@ namespace Smideo.Forms
                 this.axWindowsMediaPlayer1.Ctlcontrols.pause();
 
                 //Make sure previews stop playing audio preview 
-                if (((string)btnPlayAudioSequence.Tag != "Play"))
+                if ((string)btnPlayAudioSequence.Tag != "Play")
                 {
                     // A null EventArgs is passed, so the audio click handlers must not read their
                     // event argument.
                     btnPlayAudioSequence_Click(btnPlayAudioSequence, null);
                 }
 
-                if (((string)btnPlaySelectedAudio.Tag != "Play"))
+                if ((string)btnPlaySelectedAudio.Tag != "Play")
                 {
                     btnPlaySelectedAudio_Click(btnPlaySelectedAudio, null);
                 }
@@ -419,7 +419,7 @@ namespace Smideo.Forms
                 // The extension test is a substring Contains on these resource strings. Any
                 // extension whose text appears anywhere in the list is accepted, and the test is
                 // case-sensitive.
-                String[] extensionStarts = new String[] { Resources.strSupportedVideoFormats, Resources.strSupportedImageFormats, Resources.strSupportedAudioFormats };
+                String[] supportedFormats = new String[] { Resources.strSupportedVideoFormats, Resources.strSupportedImageFormats, Resources.strSupportedAudioFormats };
                 TreeNode youtubetreenode = null;
                 for (int i = 0; i < rootLabels.Length; i++)
                 {
@@ -462,7 +462,7 @@ namespace Smideo.Forms
                         String[] files = Directory.GetFiles(directory);
                         foreach (String file in files)
                         {
-                            if (!String.IsNullOrEmpty(Path.GetExtension(file)) && extensionStarts[i].Contains(Path.GetExtension(file).Substring(1)))
+                            if (!String.IsNullOrEmpty(Path.GetExtension(file)) && supportedFormats[i].Contains(Path.GetExtension(file).Substring(1)))
                             {
                                 try
                                 {
@@ -501,7 +501,7 @@ namespace Smideo.Forms
                             files = Directory.GetFiles(Globals.AppSettings.UserVideoYoutubePath);
                             foreach (String file in files)
                             {
-                                if (!String.IsNullOrEmpty(Path.GetExtension(file)) && extensionStarts[i].Contains(Path.GetExtension(file).Substring(1)))
+                                if (!String.IsNullOrEmpty(Path.GetExtension(file)) && supportedFormats[i].Contains(Path.GetExtension(file).Substring(1)))
                                 {
                                     try
                                     {
@@ -526,7 +526,7 @@ namespace Smideo.Forms
                     if (youtubetreenode == null)
                     {
                         string defaultfoldlername = "YouTube";
-                        youtubetreenode = rootNode.Nodes.Add("videoyoutube", defaultfoldlername, 0, 0);
+                        youtubetreenode = rootNode.Nodes.Add("videoyoutube", defaultfoldlername, Constants.PictureIndexVideoFolder, Constants.PictureIndexVideoFolder);
                         // The folder is created before it is listed, so Directory.GetFiles cannot
                         // fail on a first run.
                         if (!Directory.Exists(Globals.AppSettings.UserVideoYoutubePath))
@@ -536,7 +536,7 @@ namespace Smideo.Forms
                         String[] files = Directory.GetFiles(Globals.AppSettings.UserVideoYoutubePath);
                         foreach (String file in files)
                         {
-                            if (!String.IsNullOrEmpty(Path.GetExtension(file)) && extensionStarts[i].Contains(Path.GetExtension(file).Substring(1)))
+                            if (!String.IsNullOrEmpty(Path.GetExtension(file)) && supportedFormats[i].Contains(Path.GetExtension(file).Substring(1)))
                             {
                                 try
                                 {
@@ -616,7 +616,7 @@ namespace Smideo.Forms
                 groupBoxChunkControls.Enabled = false;
             }
 
-            //Refill VideoFile containers and enable/disable videoChuncks panel
+            //Refill the used-videos tree and reset the chunking toolbox
             if (chunkingPageDirty)
             {
                 foreach (TreeNode tnode in treeViewUsedVideos.Nodes)
@@ -651,19 +651,19 @@ namespace Smideo.Forms
                         {
                             // Image index 6 marks a ticked file node. Only ticked library videos
                             // are cloned into the used-videos tree.
-                            if (node.ImageIndex == 6)
+                            if (node.ImageIndex == Constants.PictureIndexTick)
                             {
                                 hasVideos = true;
                                 // Node names are full file paths, so the same file ticked in two
                                 // categories is added only once.
                                 if (!treeViewUsedVideos.Nodes.ContainsKey(node.Name))
                                 {
-                                    MediaFileInfo afil = (MediaFileInfo)node.Tag;
+                                    MediaFileInfo videoInfo = (MediaFileInfo)node.Tag;
 
                                     TreeNode nodeToAdd = (TreeNode)node.Clone();
-                                    nodeToAdd.Tag = afil;
-                                    nodeToAdd.ImageIndex = 7;
-                                    nodeToAdd.SelectedImageIndex = 8;
+                                    nodeToAdd.Tag = videoInfo;
+                                    nodeToAdd.ImageIndex = Constants.PictureIndexX;
+                                    nodeToAdd.SelectedImageIndex = Constants.PictureIndexArrowRight;
 
                                     commandLinkChunckSelected.Text = Globals.Language.GetEntry("project.labels.cuttopieces.text");
                                     commandLinkChunckSelected.Description = Globals.Language.GetEntry("project.labels.cuttopieces.description");
@@ -712,7 +712,7 @@ namespace Smideo.Forms
                     {
                         foreach (TreeNode tnode in this.treeViewUsedVideos.Nodes)
                         {
-                            MediaFileInfo tinfo = ((MediaFileInfo)(tnode.Tag));
+                            MediaFileInfo tinfo = (MediaFileInfo)tnode.Tag;
                             if (tinfo.State == MediaFileState.ContentFileAddedAndChunked)
                             {
                                 ToolboxItem toolboxVideoItem = this.CreateToolboxVideoItemFor(toolboxContent, (ContentVideoFile)tinfo.ContentFile);
@@ -743,7 +743,6 @@ namespace Smideo.Forms
                     #region add used pictures
 
                     this.m_tbgGroups[1].Controls.Clear();
-                    String defaultPicturesNodeName = Globals.Language.GetEntry("Options.Pictures");
                     //Foreach category
                     foreach (TreeNode category in tvContentLibrary.Nodes[MediaType.Picture.ToString()].Nodes)
                     {
@@ -763,7 +762,7 @@ namespace Smideo.Forms
                             foreach (TreeNode node in category.Nodes)
                             {
                                 MediaFileInfo mediaFile = (MediaFileInfo)node.Tag;
-                                if (node.ImageIndex == 6)
+                                if (node.ImageIndex == Constants.PictureIndexTick)
                                 {
                                     ContentPictureFile file;
                                     // The ContentPictureFile is created once and cached on the
@@ -862,13 +861,13 @@ namespace Smideo.Forms
             waitProgressBar.Visible = w;
             for (int i = 0; i < wizardControl1.Pages.Count; i++)
             {
-                BaseWizardPage j = wizardControl1.Pages[i];
-                j.AllowNext = !w;
-                j.AllowBack = !w;
-                j.AllowCancel = !w;
-                for (int b = 0; b < j.Controls.Count; b++)
+                BaseWizardPage page = wizardControl1.Pages[i];
+                page.AllowNext = !w;
+                page.AllowBack = !w;
+                page.AllowCancel = !w;
+                for (int b = 0; b < page.Controls.Count; b++)
                 {
-                    Control x = j.Controls[b];
+                    Control x = page.Controls[b];
                     x.Enabled = !w;
                 }
             }
@@ -1075,7 +1074,7 @@ namespace Smideo.Forms
         /// The lower-cased extension, with its dot, must be one of the entries of a list; a file
         /// without an extension is unsupported.
         /// </summary>
-        private void convertFile_Click(string filepath)
+        private void ConvertFile(string filepath)
         {
             String supportedConversionVideo = ".asf;.avi;.bfi;.gxf;.iff;.rl2;.3gp;.avchd;.mxf;.ogg;.oma;.txd;.wtv;.mpeg;.mpg;.wmv;.flv;.divx;.mp4;.mov;.wmv3;.h.264;.mp4;.mts";
             String supportedConversionAudio = ".wav;.mp3;.wma;.aac;.mp1;.mp2";
