@@ -38,7 +38,7 @@ namespace Smideo
 		
 		volatile int increment;
 		
-		string downloadeddescription = "smideo.downloaded.";
+		string downloadedKeyPrefix = "smideo.downloaded.";
 		
 		string xmllocation = "http://downloads.example/downloads/smideocontent.xml";
 		
@@ -47,7 +47,7 @@ namespace Smideo
 		volatile bool loadSuccessful = false;
 		static bool stateClosed = false;
 		
-		static volatile List<ContentDownload> urls = new List<ContentDownload>();
+		static volatile List<ContentDownload> contentDownloads = new List<ContentDownload>();
 		
 		private void localize()
 		{
@@ -56,7 +56,7 @@ namespace Smideo
 			
 			this.Text = Globals.Language.GetEntry("ContentLibraryForm");
 			this.buttonDonwload.Text = Globals.Language.GetEntry("ContentLibraryForm.Download");
-			this.button1.Text = Globals.Language.GetEntry("ContentLibraryForm.Close");;
+			this.button1.Text = Globals.Language.GetEntry("ContentLibraryForm.Close");
 			this.labelStatus.Text = Globals.Language.GetEntry("ready");
 			this.labelDownloadExplanation.Text = Globals.Language.GetEntry("downloadContentFormDescription");
 			
@@ -94,7 +94,7 @@ namespace Smideo
 					//UI thread einlesen	
 					this.Invoke((ThreadStart)delegate
 					            {
-					            	this.bindingSourceDownloads.DataSource = urls;
+					            	this.bindingSourceDownloads.DataSource = contentDownloads;
 					            	listBoxPacks.DataSource = this.bindingSourceDownloads;
 									listBoxPacks.DisplayMember = "Description";
 									listBoxPacks.Refresh();
@@ -106,12 +106,10 @@ namespace Smideo
 			}
 			try
 			{
-				string textContent = null;
 				//in case we loose connection the call is still fast
 				if (InternetTools.IsOnline() && InternetTools.IsReachable(xmllocation, 10000, true))
 				{
-					textContent = InternetTools.DownloadURL(xmllocation);
-					checkForOnlineContent(textContent);
+					checkForOnlineContent(InternetTools.DownloadURL(xmllocation));
 				}
 				
 			}
@@ -137,29 +135,28 @@ namespace Smideo
 			xdoc.LoadXml(xmlstring);
 
 
-			XmlNodeList downloadnode = xdoc.GetElementsByTagName("entry");
+			XmlNodeList entries = xdoc.GetElementsByTagName("entry");
 			
-			foreach (XmlNode node in downloadnode)
+			foreach (XmlNode node in entries)
 			{
 				ContentDownload cd = new ContentDownload();
 				string url = "";
 				string desc = "";
 				string size = "";
 				
-				XmlNodeList childnode = node.ChildNodes;
-				foreach (XmlNode childnode2 in childnode)
+				foreach (XmlNode child in node.ChildNodes)
 				{
-					if (childnode2.Name == "description")
+					if (child.Name == "description")
 					{
-						desc = childnode2.InnerText.Trim();
+						desc = child.InnerText.Trim();
 					}
-					else if (childnode2.Name == "url")
+					else if (child.Name == "url")
 					{
-						url = childnode2.InnerText.Trim();
+						url = child.InnerText.Trim();
 					}
-					else if (childnode2.Name == "size")
+					else if (child.Name == "size")
 					{
-						size = childnode2.InnerText.Trim();
+						size = child.InnerText.Trim();
 					}
 				}
 				
@@ -172,13 +169,13 @@ namespace Smideo
 					cd.Description = desc + "  " + cd.Size;
 				}
 				
-				cd.AlreadyDownloaded = Helper.SmideoSettings.SettingsKeeper.GetValue(downloadeddescription + url, false);
-				lock (urls)
+				cd.AlreadyDownloaded = Helper.SmideoSettings.SettingsKeeper.GetValue(downloadedKeyPrefix + url, false);
+				lock (contentDownloads)
 				{
-					if ((cd.AlreadyDownloaded == false || showEvenIfIalreadyDownloaded == true))
+					if (cd.AlreadyDownloaded == false || showEvenIfIalreadyDownloaded == true)
 					{
 						bool alreadyInList = false;
-						foreach (ContentDownload tempcd in urls)
+						foreach (ContentDownload tempcd in contentDownloads)
 						{
 							if (tempcd.DownloadUrl == cd.DownloadUrl)
 							{
@@ -187,7 +184,7 @@ namespace Smideo
 						}
 						if (!alreadyInList)
 						{
-							urls.Add(cd);
+							contentDownloads.Add(cd);
 						}
 					}
 				}
@@ -195,7 +192,7 @@ namespace Smideo
 			//UI thread einlesen
 			this.Invoke((ThreadStart)delegate
 			            {
-			            	this.bindingSourceDownloads.DataSource = urls;
+			            	this.bindingSourceDownloads.DataSource = contentDownloads;
 			            	this.listBoxPacks.DataSource = bindingSourceDownloads;
 							this.listBoxPacks.DisplayMember = "Description";
 							this.listBoxPacks.Refresh();
@@ -522,7 +519,7 @@ namespace Smideo
 						
 						
 						// augedownloadet
-						Smideo.Helper.SmideoSettings.SettingsKeeper.SetEntry(downloadeddescription + currentUrl, true);
+						Smideo.Helper.SmideoSettings.SettingsKeeper.SetEntry(downloadedKeyPrefix + currentUrl, true);
 						i--;
 						
 						try

@@ -133,12 +133,12 @@ namespace Smideo.Forms {
 					cmbFromats.Items.AddRange(m_ytDownloader.ListAvailableVideo.ToArray());
 					// 360P wins and ends the loop; 720P is kept only until a 360P turns up, and if
 					// neither exists nothing is selected.
-					foreach (YouTubeVideo m_item in cmbFromats.Items) {
-						if (m_item.Format==YouTubeFormat.Quality_360P) {
-							cmbFromats.SelectedItem = m_item;
+					foreach (YouTubeVideo video in cmbFromats.Items) {
+						if (video.Format==YouTubeFormat.Quality_360P) {
+							cmbFromats.SelectedItem = video;
 							break;
-						} else if (m_item.Format==YouTubeFormat.Quality_720P) {
-							cmbFromats.SelectedItem = m_item;
+						} else if (video.Format==YouTubeFormat.Quality_720P) {
+							cmbFromats.SelectedItem = video;
 						}
 					}
 					cmbFromats.Enabled = true;
@@ -198,8 +198,8 @@ namespace Smideo.Forms {
 				m_video = vid;
 
 
-				vid.DownloadProgressEvent+=new System.Net.DownloadProgressChangedEventHandler(m_ytDownloader_DownloadProgressEvent);
-				vid.DownloadCompleted+=new System.ComponentModel.AsyncCompletedEventHandler(m_ytDownloader_DownloadCompleted);
+				vid.DownloadProgressEvent+=new System.Net.DownloadProgressChangedEventHandler(m_video_DownloadProgressEvent);
+				vid.DownloadCompleted+=new System.ComponentModel.AsyncCompletedEventHandler(m_video_DownloadCompleted);
 				m_strResultFile = txtTargetFolder.Text+"\\"+clearFilepath(m_ytDownloader.VideoTitle)+"."+vid.GetExtention();
 
 				int i = 1;
@@ -246,7 +246,7 @@ namespace Smideo.Forms {
 			Hide();
 		}
 
-		void m_ytDownloader_DownloadCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e) {
+		void m_video_DownloadCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e) {
 			if (e.Cancelled) {
 				DialogResult = DialogResult.Cancel;
 				lbProgress.Text = String.Format(C.L.GetEntry(this.Name + ".Download.Started"));
@@ -269,14 +269,14 @@ namespace Smideo.Forms {
 			}
 			if (File.Exists(m_strResultFile)) {
 				// EndsWith is case-sensitive here, so ".MP4" still goes through conversion.
-				if (m_strResultFile.EndsWith(".avi") || (m_strResultFile.EndsWith(".mp4"))) {
+				if (m_strResultFile.EndsWith(".avi") || m_strResultFile.EndsWith(".mp4")) {
 					newfilename = m_strResultFile;
 					closeMePlease();
 					return;
 				}
 				// converter_Completed appends ".avi", so clip.webm ends up as
 				// clip.webm.converted.avi.
-				newfilename = m_strResultFile + (".converted");
+				newfilename = m_strResultFile + ".converted";
 				VideoConverter converter = new VideoConverter(m_strResultFile, newfilename, Converter.ConversionType.AVI);
 				converter.Completed += new EventHandler(converter_Completed);
 				converter.Output += new Converter.OutputEventHandler(converter_Output);
@@ -350,7 +350,7 @@ namespace Smideo.Forms {
 			closeMePlease();
 		}
 
-		void m_ytDownloader_DownloadProgressEvent(object sender, System.Net.DownloadProgressChangedEventArgs e) {
+		void m_video_DownloadProgressEvent(object sender, System.Net.DownloadProgressChangedEventArgs e) {
 			// ProgressPercentage runs 0 to 100, matching the bar's default range.
 			pbProgress.Value = e.ProgressPercentage;
 			lbProgress.Text = String.Format("Downloading {0} MB of {1} MB", (e.BytesReceived/1024f/1024f).ToString("0.00"), (e.TotalBytesToReceive/1024f/1024f).ToString("0.00"));

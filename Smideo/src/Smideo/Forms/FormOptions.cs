@@ -101,7 +101,7 @@ namespace Smideo.Forms
             // Tag holds the resource name of the label's icon, and the "_over" and "_sel" suffixes
             // name the hover and selected variants. ResourceManager.GetObject returns null for an
             // unknown name, leaving the label without an image.
-            lbl.Image = (Image)Properties.Resources.ResourceManager.GetObject(((string)lbl.Tag) + "_over");
+            lbl.Image = (Image)Properties.Resources.ResourceManager.GetObject((string)lbl.Tag + "_over");
         }
 
         private void ToolbarBtn_MouseLeave(object sender, EventArgs e)
@@ -109,7 +109,7 @@ namespace Smideo.Forms
             Label lbl = (Label)sender;
 
             lbl.BackColor = Color.White;
-            lbl.Image = (Image)Properties.Resources.ResourceManager.GetObject(((string)lbl.Tag));
+            lbl.Image = (Image)Properties.Resources.ResourceManager.GetObject((string)lbl.Tag);
         }
 
         private void ToolbarBtn_Enter(object sender, EventArgs e)
@@ -118,7 +118,7 @@ namespace Smideo.Forms
 
             lbl.BackColor = Color.Orange;
             lbl.ForeColor = Color.White;
-            lbl.Image = (Image)Properties.Resources.ResourceManager.GetObject(((string)lbl.Tag) + "_sel");
+            lbl.Image = (Image)Properties.Resources.ResourceManager.GetObject((string)lbl.Tag + "_sel");
         }
 
         private void ToolbarBtn_Leave(object sender, EventArgs e)
@@ -127,7 +127,7 @@ namespace Smideo.Forms
 
             lbl.BackColor = Color.White;
             lbl.ForeColor = Color.Black;
-            lbl.Image = (Image)Properties.Resources.ResourceManager.GetObject(((string)lbl.Tag));
+            lbl.Image = (Image)Properties.Resources.ResourceManager.GetObject((string)lbl.Tag);
         }
 
         private void ToolbarBtn_Click(object sender, EventArgs e)
@@ -195,16 +195,12 @@ namespace Smideo.Forms
 
                 string[] strMainCategories = new string[] { C.L.GetEntry("Options.Video"), C.L.GetEntry("Options.Pictures"), C.L.GetEntry("Options.Audio") };
 
-                string strVideoSupportedFormats = Smideo.Properties.Resources.strSupportedVideoFormats;
-                string strImageSupportedFormats = Smideo.Properties.Resources.strSupportedImageFormats;
-                string strAudioSupportedFormats = Smideo.Properties.Resources.strSupportedAudioFormats;
-
                 for (int i = 0; i < strMainCategories.Length; i++)
                 {
                     // Image index 2*i gives Video, Pictures and Audio the folder icons 0, 2 and 4
                     // of ilSmall. A file icon is its folder icon plus one (1, 3, 5). The localized
                     // category text doubles as the node key.
-                    TreeNode node = tvContentLibrary.Nodes.Add(strMainCategories[i], strMainCategories[i], (2 * i), (2 * i));
+                    TreeNode node = tvContentLibrary.Nodes.Add(strMainCategories[i], strMainCategories[i], 2 * i, 2 * i);
                     node.Expand();
 
                     // A null node puts the preview into its no-selection state: player, play
@@ -281,7 +277,7 @@ namespace Smideo.Forms
                 {
                     // Odd image indexes are files. The node's Tag holds the path given to the
                     // player or to Image.FromFile.
-                    if (e.Node.ImageIndex == 1 /*Video*/)
+                    if (e.Node.ImageIndex == Constants.PictureIndexVideo)
                     {
                         axWMP.Visible = true;
                         btnPlayVideo.Visible = true;
@@ -292,7 +288,7 @@ namespace Smideo.Forms
                         btnDeleteContent.Enabled = true;
                         toolTip1.SetToolTip(btnDeleteContent, C.L.GetEntry("Options.Delete"));
                     }
-                    else if (e.Node.ImageIndex == 3 /*Image*/)
+                    else if (e.Node.ImageIndex == Constants.PictureIndexPicture)
                     {
                         axWMP.Visible = false;
                         btnPlayVideo.Visible = false;
@@ -303,7 +299,7 @@ namespace Smideo.Forms
                         btnDeleteContent.Enabled = true;
                         toolTip1.SetToolTip(btnDeleteContent, C.L.GetEntry("Options.Delete"));
                     }
-                    else if (e.Node.ImageIndex == 5 /*Audio*/)
+                    else if (e.Node.ImageIndex == Constants.PictureIndexAudio)
                     {
                         axWMP.Visible = true;
                         btnPlayVideo.Visible = true;
@@ -665,7 +661,7 @@ namespace Smideo.Forms
         /// </summary>
         private void showManual()
         {
-            bool bSuccessHelpFile = true;
+            bool bOpenManualUrl = true;
             // try to open manual file in the application directory
             String strManualFile = Path.GetFileName(Globals.Language.GetEntry("localizedManualUrl"));
             if (File.Exists(Application.StartupPath + @"\" + strManualFile))
@@ -673,13 +669,13 @@ namespace Smideo.Forms
                 {
                     System.Diagnostics.Process.Start(Application.StartupPath + @"\" + strManualFile);
                     // False means the local file was opened and no URL fallback is needed.
-                    bSuccessHelpFile = false;
+                    bOpenManualUrl = false;
                 }
                 catch (Exception)
                 {
-                    bSuccessHelpFile = true;
+                    bOpenManualUrl = true;
                 }
-            if (bSuccessHelpFile)
+            if (bOpenManualUrl)
                 try
                 {
                     // Tries the library helper first, then Process.Start, then a message that
