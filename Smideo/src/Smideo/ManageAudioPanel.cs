@@ -180,7 +180,7 @@ namespace Smideo
 				// Width plus the 2 px gap equals duration times pixels per second, so clips line
 				// up with the ruler. A 5 s clip is 48 px wide, and the next clip starts 50 px
 				// later.
-				pb.Width = Convert.ToInt32(nItemDuration*TimeLine.PixelsPerSecond-2);
+				pb.Width = nItemDuration*TimeLine.PixelsPerSecond-2;
 				pb.Location = new Point(nCurrentX + 1, pb.Location.Y);
 				nCurrentX += pb.Width + 2;
 			}

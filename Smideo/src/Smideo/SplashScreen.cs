@@ -17,13 +17,13 @@ namespace Smideo
 
 		/// <summary>
 		/// This Constant determines the threshold from which value on
-		/// the m_frmSplash-opacity will be decreased instead of increased
+		/// the Splash-opacity will be decreased instead of increased
 		/// </summary>
 		private const double diminishingThreshold = .01;
 
 		/// <summary>
 		/// This Constant determines the speed in which the
-		/// m_frmSplash-form should disappear (Closing).
+		/// Splash-form should disappear (Closing).
 		/// To make it faster just increase the value
 		/// </summary>
 		private const double speed = .01;
@@ -39,31 +39,31 @@ namespace Smideo
 		#region Private Static Fields
 
 		/// <summary>
-		/// contains a reference to the m_frmSplash-Screen-form
+		/// contains a reference to the Splash-Screen-form
 		/// </summary>
 		private static SplashScreen frmSplash;
 
 		/// <summary>
-		/// contains a reference to the thread in which the m_frmSplash-
+		/// contains a reference to the thread in which the Splash-
 		/// Screen appears
 		/// </summary>
 		private static Thread ms_oThread;
 
 		/// <summary>
-		/// this Variable states whether the m_frmSplash-Screen-form is already
+		/// this Variable states whether the Splash-Screen-form is already
 		/// closing
 		/// </summary>
 		private bool isClosing;
 
 		/// <summary>
-		/// indicates whether the m_frmSplash-Screen-form should Close or not
+		/// indicates whether the Splash-Screen-form should Close or not
 		/// MUST be STATIC because after execution of <see cref="ShowForm"/> a new
 		///  <see cref="SplashScreen"/> is created
 		/// </summary>
 		private static bool staticWantsToClose;
 
 		/// <summary>
-		/// this Variable states whether the m_frmSplash-Screen-form should close
+		/// this Variable states whether the Splash-Screen-form should close
 		/// </summary>
 		private bool wantsToClose;
 
@@ -72,7 +72,7 @@ namespace Smideo
 		#region Private Constructors
 
 		/// <summary>
-		/// Standard constructor for the m_frmSplash-Screen form
+		/// Standard constructor for the Splash-Screen form
 		/// </summary>
 		public SplashScreen()
 		{
@@ -97,7 +97,7 @@ namespace Smideo
 		#region Public Static Properties
 
 		/// <summary>
-		/// Gets a referece to the m_frmSplash-Screen-form
+		/// Gets a referece to the Splash-Screen-form
 		/// </summary>
 		public static SplashScreen SplashForm
 		{
@@ -141,7 +141,7 @@ namespace Smideo
 		#region Public Static Methods
 
 		/// <summary>
-		/// A static method that sends a message to the m_frmSplash-Screen to close itself
+		/// A static method that sends a message to the Splash-Screen to close itself
 		/// </summary>
 		public static void CloseForm()
 		{
@@ -170,7 +170,7 @@ namespace Smideo
 		}
 
 		/// <summary>
-		/// A static method that sends a message to the m_frmSplash-Screen to close itself
+		/// A static method that sends a message to the Splash-Screen to close itself
 		/// </summary>
 		public static void ForceCloseForm()
 		{

@@ -422,7 +422,7 @@ namespace Smideo
         /// <summary>
         /// Show and expand all items in group without changing group state
         /// </summary>
-        public void AddAll()
+        public void ShowAndExpandAllItems()
         {
             // Unlike ExpandAll, this leaves m_bExpanded alone, raises no size event and does not
             // recalculate. Items can be visible while the group still lays out as collapsed.
@@ -549,7 +549,7 @@ namespace Smideo
 
                 // Only a left click inside the toggle box switches the state. Clicks elsewhere on
                 // the header do nothing.
-                if (rctToggle.Contains((int)e.X, (int)e.Y))
+                if (rctToggle.Contains(e.X, e.Y))
                 {
                     if (m_bExpanded)
                     {

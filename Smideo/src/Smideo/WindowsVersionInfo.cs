@@ -139,7 +139,7 @@ namespace Smideo
 		}
 
 		/// <summary>
-		/// Tells if running xpbit is x64 Bit version
+		/// Tells whether the running Windows is the 64-bit version
 		/// </summary>
 		/// <returns>true if x64, false otherwise</returns>
 		public static bool is64bit()
