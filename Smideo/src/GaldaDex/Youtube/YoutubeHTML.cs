@@ -149,7 +149,7 @@ namespace GaldaDex.Youtube
                 m_strHTML = m_webClient.DownloadString(strURL);
 
                 int nEmbedStarts = m_strHTML.IndexOf("<embed")
-                                     + ("<embed").Length + 1;
+                                     + "<embed".Length + 1;
                 int nEmbedEnds = m_strHTML.IndexOf(">", nEmbedStarts);
                 m_embedString = m_strHTML.Substring(nEmbedStarts, nEmbedEnds - nEmbedStarts);
 
@@ -210,7 +210,7 @@ namespace GaldaDex.Youtube
         /// When no thumbnail is found, new Uri(string.Empty) throws, so this method never returns
         /// an empty result.
         /// </summary>
-        private Uri GetPictureURLandVideoUrls()
+        private Uri GetPictureURL()
         {
             if( m_embedString == string.Empty )
             {
@@ -220,8 +220,7 @@ namespace GaldaDex.Youtube
             string strPhotoUri = string.Empty;
 
             {
-                var content = m_strHTML;
-                var thumbUrl = HtmlSmideo.GetThumnailFromContent(content);
+                var thumbUrl = HtmlSmideo.GetThumnailFromContent(m_strHTML);
                 if (!string.IsNullOrEmpty(thumbUrl))
                 {
                     strPhotoUri = thumbUrl;
@@ -318,10 +317,10 @@ namespace GaldaDex.Youtube
         {
             string strFormat = string.Empty;
 
-            int nEqual = strFormats.IndexOf("/");
-            if( nEqual > 0 )
+            int nSlash = strFormats.IndexOf("/");
+            if( nSlash > 0 )
             {
-                strFormat = strFormats.Substring(0, nEqual);
+                strFormat = strFormats.Substring(0, nSlash);
             }
 
             return strFormat;

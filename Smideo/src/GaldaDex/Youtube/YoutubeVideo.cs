@@ -92,7 +92,7 @@ namespace GaldaDex.Youtube
                     var itagStr = dict["itag"];
                     if (!string.IsNullOrEmpty(itagStr)) // may be if fallback!
                     {
-                        // format param is now removed, created correct formatnumber
+                        // url param is now removed; create the video with the itag as its format number
                         YouTubeVideo vid = null;
                         // The Uri is built from the whole param, not just the url value.
                         // "url=<address>&itag=22" becomes "<address>&itag=22".
@@ -119,7 +119,7 @@ namespace GaldaDex.Youtube
             }
             catch (Exception)
             {
-                /// ignore errors
+                // ignore errors
                 return null;
             }
             return null;

@@ -109,7 +109,7 @@ namespace Smideo.Content
             this.m_nLenght = cf.Length;
             this.m_nUserLenght = cf.UserLength;
             this.UseAudio = cf.UseAudio;
-            // The name is copied because the base copy constructor does not copy it.
+            // The name is set again here; the base copy constructor already copied it.
             this.Name = cf.Name;
         }
 
@@ -173,7 +173,7 @@ namespace Smideo.Content
         {
             // A shallow copy: the clone shares the same Image object and string references with
             // the original.
-            return this.MemberwiseClone() as ContentVideoChunk;
+            return this.MemberwiseClone();
         }
 
         #endregion

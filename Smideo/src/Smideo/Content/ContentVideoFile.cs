@@ -111,8 +111,8 @@ namespace Smideo.Content
             {
                 ContentVideoChunk cvc = null;
 
-                // The last chunk is shorter than ChunkSize. For example, a 23 s stream with
-                // ChunkSize 10 gives chunks of 10, 10 and 3.
+                // The last chunk is shorter than ChunkSize. For example, a 25 s stream with
+                // ChunkSize 10 gives chunks of 10, 10 and 5.
                 if (nStart + m_nChunkSize > med.StreamLength)
                 { // the rest is chunklet
                     cvc = new ContentVideoChunk(FileName, nStart, (int)med.StreamLength - nStart);

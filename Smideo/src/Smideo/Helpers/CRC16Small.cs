@@ -20,11 +20,11 @@ namespace Smideo.Helpers
 			{
 				// first character
 				Byte bt = (Byte)(Buf[j] & 0x00ff);
-				crc = GetCRC16ForByte (crc, (Byte)bt);
+				crc = GetCRC16ForByte (crc, bt);
 
 				// second character
 				bt = (Byte)((Buf[j] >> 8) & 0x00ff);
-				crc = GetCRC16ForByte (crc, (Byte)bt);
+				crc = GetCRC16ForByte (crc, bt);
 			}
 
 			return crc;

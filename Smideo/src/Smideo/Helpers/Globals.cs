@@ -339,7 +339,7 @@ namespace Smideo.Helpers
         /// </summary>
         public static string ColorToVG(System.Drawing.Color color)
         {
-            return (((int)(color.B) << 16) | ((int)(color.G) << 8) | (color.R)).ToString();
+            return (((int)color.B << 16) | ((int)color.G << 8) | color.R).ToString();
         }
 
         /// <summary>

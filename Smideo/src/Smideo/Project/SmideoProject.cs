@@ -436,10 +436,9 @@ namespace Smideo.Project
 					xmlElementContentEntry.SetAttribute("Type", "picture");
 
 					// Since there is no support for a text element, use black image
-					string strAppDir = AppPaths.GetAppDirectory();
 					// This path is absolute and not turned into a placeholder, so it depends on
 					// where the application is installed when the file is loaded.
-					filename = Path.Combine(strAppDir, "black.jpg");
+					filename = Path.Combine(AppPaths.GetAppDirectory(), "black.jpg");
 				}
 				else
 				{
@@ -539,7 +538,7 @@ namespace Smideo.Project
 				throw new Exception("Smideo video project file corrupted.");
 			}
 
-			// Get all the children of the Content element
+			// Get all the children of the VideoSequence element
 			foreach (XmlNode childNode in nodeList[0].ChildNodes)
 			{
 
@@ -853,7 +852,7 @@ namespace Smideo.Project
 		public XmlElement Save(string strFileName, XmlDocument xmlDoc, ref UInt16 crc16)
 		{
 			// VideoContentToolbar
-			XmlElement xmlElementVideoSequence = xmlDoc.CreateElement("VideoContentToolbar");
+			XmlElement xmlElementVideoContentToolbar = xmlDoc.CreateElement("VideoContentToolbar");
 
 			int nFile = 0;
 			foreach (ContentFile tmpContentFile in m_lstToolbarItems)
@@ -884,10 +883,10 @@ namespace Smideo.Project
 				}
 
 				// Append the new content entry node
-				xmlElementVideoSequence.AppendChild(xmlElementContentEntry);
+				xmlElementVideoContentToolbar.AppendChild(xmlElementContentEntry);
 			}
 
-			return xmlElementVideoSequence;
+			return xmlElementVideoContentToolbar;
 		}
 
 		/// <summary>
@@ -907,7 +906,7 @@ namespace Smideo.Project
 			}
 
 
-			// Get all the children of the Content element
+			// Get all the children of the VideoContentToolbar element
 			foreach (XmlNode childNode in nodeList[0].ChildNodes)
 			{
 
@@ -938,7 +937,7 @@ namespace Smideo.Project
 				// Create the video file
 				if (type == "video")
 				{
-					// Get the ChunkFactor
+					// Get the ChunkSize
 					attrib = childNode.Attributes["ChunkSize"];
 					if (attrib == null)
 					{
