@@ -84,7 +84,7 @@ namespace GrabberLib {
                 if (m_aEventSinkHelpers != null) {
                     int cnt = m_aEventSinkHelpers.Count;
                     for (int i = 0;i < cnt;i++) {
-                        _IFadeEffectAXEvents_SinkHelper eventSinkHelper = (_IFadeEffectAXEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+                        _IFadeEffectAXEvents_SinkHelper eventSinkHelper = (_IFadeEffectAXEvents_SinkHelper)m_aEventSinkHelpers[i];
                         // Delegate equality compares target and method, so another delegate
                         // instance over the same method matches.
                         if (eventSinkHelper.m_FireStopDelegate != null && eventSinkHelper.m_FireStopDelegate.Equals(eventHandler)) {
@@ -133,7 +133,7 @@ namespace GrabberLib {
                 if (m_aEventSinkHelpers != null) {
                     int cnt = m_aEventSinkHelpers.Count;
                     for (int i = 0;i < cnt;i++) {
-                        _IFadeEffectAXEvents_SinkHelper eventSinkHelper = (_IFadeEffectAXEvents_SinkHelper)(m_aEventSinkHelpers[i]);
+                        _IFadeEffectAXEvents_SinkHelper eventSinkHelper = (_IFadeEffectAXEvents_SinkHelper)m_aEventSinkHelpers[i];
                         if (eventSinkHelper.m_FireNextDelegate != null && eventSinkHelper.m_FireNextDelegate.Equals(eventHandler)) {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
