@@ -1,7 +1,8 @@
-// The wizard (issues 4, 8, 9, 10, 15, 17, 22): FormProject shown under Xvfb and driven through its
-// own controls and handlers: the first pages, a saved project reopened, moved and its checksum, a
-// broken project file, a library file deleted, cutting a video, the title style for all slides,
-// rendering errors, the free-version limits on Finish and the audio track playback.
+// The wizard (issues 4, 8, 9, 10, 15, 17, 22, 33): FormProject shown under Xvfb and driven through
+// its own controls and handlers: the first pages, a saved project reopened, moved and its checksum,
+// a broken project file, a library file deleted, cutting a video, items pressed into the sequence,
+// the title style for all slides, rendering errors, the free-version limits on Finish and the
+// audio track playback.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -362,10 +363,7 @@ namespace SmideoTests
                 FormProject form = ShowNewProject();
                 try
                 {
-                    ((Button)Field(form, "commandLink1")).PerformClick();
-                    TreeView library = (TreeView)Field(form, "tvContentLibrary");
-                    library.Nodes["Picture"].Nodes["PictureBroken test"].Nodes[0].ImageIndex = 6;
-                    Wizard(form).SelectedPage = (BaseWizardPage)Field(form, "wizardPageVideoSequence");
+                    TickPictureAndShowSequencePage(form, "Broken test");
                     Assert.AreEqual(1, boxes.Texts.Count);
                     StringAssert.StartsWith(Globals.Language.GetEntry("Error0020"), boxes.Texts[0]);
                     BaseWizardPage page = (BaseWizardPage)Field(form, "wizardPageContentLibrary");
@@ -402,6 +400,40 @@ namespace SmideoTests
                 finally
                 {
                     form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A press (double click or Enter) on a ticked library picture and on the Text template
+        /// on the sequence page selects each new item and shows its properties.
+        /// </summary>
+        [Test]
+        public void PressedItemIsSelectedWithItsProperties()
+        {
+            string strCategory = Globals.AppSettings.UserPicturesLibraryPath + @"\Sequence test";
+            Directory.CreateDirectory(strCategory);
+            File.Copy(m_strPicture, (strCategory + @"\b.jpg").Replace('\\', '/'));
+            using (ModalHandler boxes = ModalHandler.MessageBoxes())
+            {
+                FormProject form = ShowNewProject();
+                try
+                {
+                    TickPictureAndShowSequencePage(form, "Sequence test");
+                    ToolboxGroup[] groups = (ToolboxGroup[])Field(form, "m_tbgGroups");
+                    PlayContentPanel sequence = Sequence(form);
+                    foreach (ToolboxItem item in new[] { groups[1].Controls[0], groups[2].Controls[0] })
+                    {
+                        form.toolboxContent_ItemPressed(item, new ToolboxEventArgs(item));
+                        Assert.AreSame(sequence.Controls[sequence.Controls.Count - 1], sequence.SelectedItem);
+                        Assert.IsTrue(((Button)Field(form, "btnDeleteFromVideoSequence")).Enabled);
+                    }
+                    CollectionAssert.IsEmpty(boxes.Texts);
+                }
+                finally
+                {
+                    CloseNewProject(form);
+                    Directory.Delete(strCategory, true);
                 }
             }
         }
@@ -639,6 +671,18 @@ namespace SmideoTests
             form.toolboxContent_ItemPressed(template, new ToolboxEventArgs(template));
             PlayContentPanel sequence = Sequence(form);
             sequence.SelectedItem = (Button)sequence.Controls[sequence.Controls.Count - 1];
+        }
+
+        /// <summary>
+        /// Continue to the library page, tick the first picture of a picture category and go on to
+        /// the sequence page, which puts the ticked picture in the toolbox.
+        /// </summary>
+        private static void TickPictureAndShowSequencePage(FormProject form, string category)
+        {
+            ((Button)Field(form, "commandLink1")).PerformClick();
+            TreeView library = (TreeView)Field(form, "tvContentLibrary");
+            library.Nodes["Picture"].Nodes["Picture" + category].Nodes[0].ImageIndex = 6;
+            Wizard(form).SelectedPage = (BaseWizardPage)Field(form, "wizardPageVideoSequence");
         }
 
         /// <summary>

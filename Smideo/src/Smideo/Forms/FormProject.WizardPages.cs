@@ -111,8 +111,9 @@ namespace Smideo.Forms
                                 // selected one, and the toolbox entry below keeps the original
                                 // object as its Tag.
                                 ContentFile newCn = new ContentPictureFile((ContentPictureFile)contentFile);
-                                Button imagePresenter = PlayContentPanel.AddItem(newCn.Name, newCn.Image, true);
+                                Button imagePresenter = PlayContentPanel.AddItem(newCn.Name, newCn.Image, false);
                                 imagePresenter.Tag = newCn;
+                                imagePresenter.Focus();
                                 toolTip1.SetToolTip(imagePresenter, Globals.Language.GetEntry("Picture") + ": " + Path.GetFileName(newCn.FileName));
                             }
                             #region search for existing picture in pictures toolbox

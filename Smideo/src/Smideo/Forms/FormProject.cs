@@ -582,8 +582,9 @@ namespace Smideo.Forms
 							if (frm.AddSelectedToProject) {
 								// Add to content panel
 								ContentFile cf2 = new ContentPictureFile ((ContentPictureFile) cf);
-								Button btn = PlayContentPanel.AddItem (cf2.Name, cf2.Image, true);
+								Button btn = PlayContentPanel.AddItem (cf2.Name, cf2.Image, false);
 								btn.Tag = cf2;
+								btn.Focus ();
 								toolTip1.SetToolTip (btn, Globals.Language.GetEntry ("Picture") + ": " + Path.GetFileName (cf2.FileName));
 							}
 
@@ -670,7 +671,7 @@ namespace Smideo.Forms
 						// Any type other than picture or text is treated as a video chunk.
 						cfNew = new ContentVideoChunk ((ContentVideoChunk) cf);
 					}
-					btn = PlayContentPanel.AddItem (cfNew.Name, cfNew.Image, true);
+					btn = PlayContentPanel.AddItem (cfNew.Name, cfNew.Image, false);
 					btn.Tag = cfNew;
 					btn.Focus ();
 					if (cf.Type == "picture") {
