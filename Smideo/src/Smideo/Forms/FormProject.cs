@@ -671,6 +671,8 @@ namespace Smideo.Forms
 						// Any type other than picture or text is treated as a video chunk.
 						cfNew = new ContentVideoChunk ((ContentVideoChunk) cf);
 					}
+					// Selecting the item reads its Tag, so it is focused (and selected) only once the
+					// Tag is set.
 					btn = PlayContentPanel.AddItem (cfNew.Name, cfNew.Image, false);
 					btn.Tag = cfNew;
 					btn.Focus ();
